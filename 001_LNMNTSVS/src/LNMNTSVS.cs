@@ -99,10 +99,10 @@ namespace LNMNTSVS{
         /// time is requested.
         /// </summary>
         protected override void OnStop(){
-            //10秒掛かる場合はRequestAdditionalTimeで伸ばす
-            RequestAdditionalTime(2000);
             nm.RequestStop();
             ExitCode = 0;
+            //10秒掛かる場合はRequestAdditionalTimeで伸ばす
+            RequestAdditionalTime(2000);
         }
 
         protected override void OnShutdown(){
