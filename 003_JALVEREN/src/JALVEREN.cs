@@ -569,6 +569,28 @@ namespace JALVEREN
             public uint dwWaitHint;
         }
         #endregion
+
+        #region MENUITEMINFO
+        /// <summary>
+        /// メニューアイテム情報構造体
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+        public struct MENUITEMINFO
+        {
+            public uint cbSize;
+            public uint fMask;
+            public uint fType;
+            public uint fState;
+            public uint wID;
+            public IntPtr hSubMenu;
+            public IntPtr hbmpChecked;
+            public IntPtr hbmpUnchecked;
+            public IntPtr dwItemData;
+            public string dwTypeData;
+            public uint cch;
+            public IntPtr hbmpItem;
+        }
+        #endregion
         #endregion
 
         #region 定数(private)

@@ -556,7 +556,7 @@ namespace JALVEREN
             {
                 // The root key maps the KeyIndex text to the Id, so two items with the same
                 // KeyIndex overwrite each other's entry.
-                reg.SetValue(KeyIndex.ToString(), Id, RegistryValueKind.String);
+                reg.SetValue(KeyIndex.ToString(), Id.ToString(), RegistryValueKind.String);
                 reg.Close();
             }
             using (var ms = new MemoryStream())
@@ -689,20 +689,29 @@ namespace JALVEREN
             // 削除があった場合は、キーを再整列
             if (wasRemoved)
             {
-                // Order matters here. Old index values are cleared first so none keep pointing at
-                // a removed Id. Then each item is saved with a new KeyIndex from 0 to n-1 in
-                // sorted order, and the count is written last.
-                DeleteAllSettings();
-                int index = 0;
-                foreach (var item in li)
-                {
-                    item.KeyIndex = index++;
-                    item.SaveSetting();
-                }
-                SaveItemNum(index);
-                LBackupUtil.NotifyChangeSettings();
+                RenumberSettings(li);
             }
             return li;
+        }
+
+        /// <summary>
+        /// キーを再整列して保存
+        /// </summary>
+        /// <param name="li">並び順のアイテム</param>
+        public static void RenumberSettings(List<LBackupItem> li)
+        {
+            // Order matters here. Old index values are cleared first so none keep pointing at
+            // a removed Id. Then each item is saved with a new KeyIndex from 0 to n-1 in
+            // sorted order, and the count is written last.
+            DeleteAllSettings();
+            int index = 0;
+            foreach (var item in li)
+            {
+                item.KeyIndex = index++;
+                item.SaveSetting();
+            }
+            SaveItemNum(index);
+            LBackupUtil.NotifyChangeSettings();
         }
     }
 }

@@ -470,7 +470,7 @@ namespace JALVEREN
 
                 // 9002 is the internal busy code; the loop ends once retries are off or RetryNum
                 // retries are used up, and the result stays 9002 (NGRetry).
-                if (ret == 9002 && item_.RetryType != LBackupConst.RetryType.None)
+                if (ret == 9002 && item_.RetryType != LBackupConst.RetryType.Non)
                 {
                     backupRetryCount++;
                     if (backupRetryCount > item_.RetryNum)

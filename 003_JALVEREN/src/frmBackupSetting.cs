@@ -536,7 +536,7 @@ namespace JALVEREN
 
 		private void cboRetryType_SelectedValueChanged(object sender, EventArgs e)
 		{
-			if ((LBackupConst.RetryType)cboRetryType.SelectedItem == LBackupConst.RetryType.None)
+			if ((LBackupConst.RetryType)cboRetryType.SelectedItem == LBackupConst.RetryType.Non)
 			{
 				pnlRetryNum.Enabled = false;
 			}
