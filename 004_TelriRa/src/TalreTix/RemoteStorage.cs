@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Threading;
+
+namespace TalreTix
+{
+    /// <summary>
+    /// What the Amazon S3 and Azure storages share: a lost connection thrown as
+    /// DisconnectException, downloads streamed with progress and pause, and the ICloudStorage
+    /// members that nothing in this project calls, which are not supported.
+    /// </summary>
+    public abstract class RemoteStorage : CloudStorage
+    {
+        public new string LastErrorMessage
+        {
+            get { return _LastErrorMessage; }
+        }
+
+        public bool IsDisconnect
+        {
+            get { return _IsDisconnect; }
+        }
+
+        /// <summary>
+        /// A lost connection is recorded and thrown as DisconnectException; other errors only
+        /// leave their message.
+        /// </summary>
+        protected void HandleError(Exception ex, string title)
+        {
+            _LastErrorMessage = ex.Message;
+            Trace.WriteLine(ex.Message, title);
+            // A WebException that carries an HTTP answer (ProtocolError) is not a lost connection.
+            var wex = IsInnerException(ex, typeof(WebException)) as WebException;
+            if ((wex != null && wex.Status != WebExceptionStatus.ProtocolError) || IsInnerException(ex, typeof(System.Net.Sockets.SocketException)) != null)
+            {
+                _IsDisconnect = true;
+                throw new DisconnectException(ex.Message);
+            }
+        }
+
+        protected string FolderPrefix(string path)
+        {
+            return path.Length == 0 ? "" : PathAddDelimiter(path);
+        }
+
+        public abstract bool IsFolderExists(StorageFolderInfo info);
+
+        public abstract void GetFolderAndFileList(StorageFolderInfo path, int? maxfile, Func<List<StorageFolderInfo>, List<StorageFileInfo>, bool> Function);
+
+        public bool? GetFolderAndFileList(StorageFolderInfo path, List<StorageFolderInfo> listFolder, List<StorageFileInfo> listFile, ManualResetEvent evCancel = null)
+        {
+            if (IsFolderExists(path) == false)
+            {
+                return false;
+            }
+            bool? result = true;
+            GetFolderAndFileList(path, null, (folders, files) =>
+            {
+                if (evCancel != null && evCancel.WaitOne(0))
+                {
+                    result = null;
+                    return false;
+                }
+                listFolder.AddRange(folders);
+                listFile.AddRange(files);
+                return true;
+            });
+            return result;
+        }
+
+        /// <summary>
+        /// Writes the stream to the file, reporting percent as it changes and waiting while
+        /// evPause is reset. An abort stops it and gives false.
+        /// </summary>
+        protected bool CopyStream(Stream src, string dist, long length, ManualResetEvent evPause, Action<int> progress)
+        {
+            byte[] buffer = new byte[81920];
+            long done = 0;
+            int percent = -1;
+            using (var output = new FileStream(dist, FileMode.Create, FileAccess.Write))
+            {
+                int read;
+                while ((read = src.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    evPause?.WaitOne();
+                    if (IsAbort)
+                    {
+                        return false;
+                    }
+                    output.Write(buffer, 0, read);
+                    done += read;
+                    int now = length > 0 ? (int)(done * 100 / length) : 100;
+                    if (now != percent && progress != null)
+                    {
+                        progress(percent = now);
+                    }
+                }
+            }
+            if (percent != 100 && progress != null)
+            {
+                progress(100);
+            }
+            return true;
+        }
+
+        public void Dispose()
+        {
+            if (IsLoging)
+            {
+                Logout();
+            }
+        }
+
+        public List<StorageFolderInfo> GetRootList() { throw new NotSupportedException(); }
+        public bool IsRootExists(string root) { throw new NotSupportedException(); }
+        public List<StorageFolderInfo> GetFolderList(StorageFolderInfo info) { throw new NotSupportedException(); }
+        public List<StorageFileInfo> GetFileList(string path) { throw new NotSupportedException(); }
+        public bool IsThereSubFolder(StorageFolderInfo info) { throw new NotSupportedException(); }
+        public List<StorageFileInfo> GetBackupHistory(string path) { throw new NotSupportedException(); }
+        public bool FileUpload(string srcfolder, StorageFileInfo srcinfo, string distpath, int historyNums) { throw new NotSupportedException(); }
+        public bool DeleteFolderExt(string path, ref int delFolderCount, ref int delFileCount, int multiDeleteNums) { throw new NotSupportedException(); }
+        public void DeleteFiles(List<string> filepaths, List<string> errorpaths, List<string> errorMessages, int multiDeleteNums) { throw new NotSupportedException(); }
+        public long GetUsedCapacity() { throw new NotSupportedException(); }
+        public long GetFolderSize(string path) { throw new NotSupportedException(); }
+        public long GetFileSize(string path) { throw new NotSupportedException(); }
+        public void SetNotExistsDateforFolder(string folder, DateTime date) { throw new NotSupportedException(); }
+        public void SetNotExistsDate(string file, DateTime date) { throw new NotSupportedException(); }
+        public DateTime? GetNotExistsDate(string path) { throw new NotSupportedException(); }
+        public void DeleteOverdueFiles(DateTime date, int multiDeleteNums, ref bool isExistsMarkdFile, ref int deleteFileCount) { throw new NotSupportedException(); }
+        public Dictionary<string, string> GetMetaData(string path) { throw new NotSupportedException(); }
+    }
+}
