@@ -31,6 +31,8 @@ static class Program
         Proxy.ProxyPassword = Config.ProxyPassword;
         Proxy.SetDefaultProxy();
         Config.SetProxyEnv();
+        if (Config.AWSServiceURL.Length > 0) AmazonS3Account.ServiceURL = Config.AWSServiceURL;
+        MSAzureAccount.BlobEndpoint = Config.AzureBlobEndpoint;
 
         var type = (AccountTypes)Enum.Parse(typeof(AccountTypes), args[0]);
         IAccount account = Account.CreateAccount(type, Config.RootNamePrifix);

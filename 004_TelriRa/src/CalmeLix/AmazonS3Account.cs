@@ -40,6 +40,10 @@ namespace CalmeLix
         /// </summary>
         [NonSerialized]
         public AmazonS3Config Config;
+        /// <summary>
+        /// The S3 endpoint every call goes to: Amazon S3 itself unless set to another server.
+        /// </summary>
+        public static string ServiceURL { get; set; } = "https://@s3.amazonaws.com:443";
         [NonSerialized]
         private string _LastErrorMessage = "";
         public string LastErrorMessage { get { return _LastErrorMessage; } }
@@ -73,7 +77,7 @@ namespace CalmeLix
 
             Config = new AmazonS3Config
             {
-                ServiceURL = "https://@s3.amazonaws.com:443",
+                ServiceURL = ServiceURL,
                 ForcePathStyle = true,
             };
             AmazonS3Client s3 = null;
@@ -131,7 +135,7 @@ namespace CalmeLix
 
             Config = new AmazonS3Config
             {
-                ServiceURL = "https://@s3.amazonaws.com:443",
+                ServiceURL = ServiceURL,
                 ForcePathStyle = true,
             };
             AmazonS3Client s3 = null;
@@ -194,7 +198,7 @@ namespace CalmeLix
 
             Config = new AmazonS3Config
             {
-                ServiceURL = "https://@s3.amazonaws.com:443",
+                ServiceURL = ServiceURL,
                 ForcePathStyle = true,
             };
             AmazonS3Client s3 = null;
@@ -238,7 +242,7 @@ namespace CalmeLix
 
             Config = new AmazonS3Config
             {
-                ServiceURL = "https://@s3.amazonaws.com:443",
+                ServiceURL = ServiceURL,
                 ForcePathStyle = true,
             };
             AmazonS3Client s3 = null;
@@ -322,7 +326,7 @@ namespace CalmeLix
             sw.Start();
             Config = new AmazonS3Config
             {
-                ServiceURL = "https://@s3.amazonaws.com:443",
+                ServiceURL = ServiceURL,
                 ForcePathStyle = true,
             };
             // An empty region keeps the default endpoint. Otherwise a system name such as

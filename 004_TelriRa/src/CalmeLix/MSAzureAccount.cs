@@ -42,6 +42,16 @@ namespace CalmeLix
         private string _LastErrorMessage = "";
         public string LastErrorMessage { get { return _LastErrorMessage; } }
 
+        /// <summary>
+        /// The Blob service endpoint every call goes to, such as a storage emulator's; empty for
+        /// Azure itself.
+        /// </summary>
+        public static string BlobEndpoint { get; set; } = "";
+        private string ConnectionString()
+        {
+            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            return BlobEndpoint.Length > 0 ? connectionString + ";BlobEndpoint=" + BlobEndpoint : connectionString;
+        }
         public MSAzureAccount( string containerNamePrifix )
         {
             RootPrifix = containerNamePrifix;
@@ -60,7 +70,7 @@ namespace CalmeLix
 
             // ID and Key are inserted as they are, so a ';' in either would break the connection
             // string parse.
-            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            string connectionString = ConnectionString();
             CloudBlobClient blobClient = null;
             BlobContinuationToken listtoken = new BlobContinuationToken();
             BlobRequestOptions listoption = new BlobRequestOptions() { MaximumExecutionTime = new TimeSpan( 0, 0, 15 ) };
@@ -97,7 +107,7 @@ namespace CalmeLix
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            string connectionString = ConnectionString();
             CloudBlobClient blobClient = null;
             BlobContinuationToken listtoken = new BlobContinuationToken();
             BlobRequestOptions listoption = new BlobRequestOptions() { MaximumExecutionTime = new TimeSpan( 0, 0, 15 ) };
@@ -138,7 +148,7 @@ namespace CalmeLix
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            string connectionString = ConnectionString();
             CloudBlobClient blobClient = null;
             BlobContinuationToken listtoken = new BlobContinuationToken();
             BlobRequestOptions listoption = new BlobRequestOptions() { MaximumExecutionTime = new TimeSpan( 0, 0, 15 ) };
@@ -183,7 +193,7 @@ namespace CalmeLix
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            string connectionString = ConnectionString();
             CloudBlobClient blobClient = null;
             BlobContinuationToken listtoken = new BlobContinuationToken();
             BlobRequestOptions listoption = new BlobRequestOptions() { MaximumExecutionTime = new TimeSpan( 0, 0, 15 ) };
@@ -260,7 +270,7 @@ namespace CalmeLix
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            string connectionString = String.Format( "DefaultEndpointsProtocol=https;AccountName={0};AccountKey={1}", ID, Key );
+            string connectionString = ConnectionString();
             CloudBlobClient blobClient = null;
             BlobRequestOptions listoption = new BlobRequestOptions() { MaximumExecutionTime = new TimeSpan( 0, 0, 15 ) };
             bool isOK = true;

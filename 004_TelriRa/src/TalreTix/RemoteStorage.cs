@@ -99,6 +99,11 @@ namespace TalreTix
                     }
                 }
             }
+            if (done < length)
+            {
+                // The server closed the connection before the whole object arrived.
+                throw new WebException("接続が切断されました。", WebExceptionStatus.ConnectionClosed);
+            }
             if (percent != 100 && progress != null)
             {
                 progress(100);

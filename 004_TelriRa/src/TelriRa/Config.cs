@@ -59,6 +59,12 @@ namespace TelriRa
 		// Azureストレージアクセスキー
 		public static string AzureStorageAccessKey { get; set; } = null;
 
+		// Amazon S3のエンドポイント（未指定時：Amazon S3）
+		public static string AWSServiceURL { get; set; }
+
+		// AzureのBlobエンドポイント（未指定時：Azure）
+		public static string AzureBlobEndpoint { get; set; }
+
 		// 動作計測ログ出力を行わない
 		// 計測処理を無効化する。（比較を取りたい場合に使用）
 		// なお、LOGOUT=0の場合、計測ログは出力を行わない。
@@ -128,6 +134,8 @@ namespace TelriRa
 			AWSSecretAccessKey = GetSetting("Debug", "AWSSecretAccessKey", "", inifile);
 			AzureStorageAccount = GetSetting("Debug", "AzureStorageAccount", "", inifile);
 			AzureStorageAccessKey = GetSetting("Debug", "AzureStorageAccessKey", "", inifile);
+			AWSServiceURL = GetSetting("Debug", "AWSServiceURL", "", inifile);
+			AzureBlobEndpoint = GetSetting("Debug", "AzureBlobEndpoint", "", inifile);
 			IsPerformanceLogout = GetSetting("Debug", "PerformanceLogout", 0, inifile) != 0;
 		}
 
