@@ -360,7 +360,7 @@ namespace JALVEREN
         {
             int ret = -1;
             int retWaitMessage = 0;
-            // Wait is in milliseconds, 30 minutes being 1,800,000. With RetryType None the wait
+            // Wait is in milliseconds, 30 minutes being 1,800,000. With RetryType Non the wait
             // stays 0, and a busy result is not retried.
             switch (item_.RetryType)
             {
