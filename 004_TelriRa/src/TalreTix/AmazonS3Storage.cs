@@ -97,11 +97,6 @@ namespace TalreTix
             return false;
         }
 
-        public bool IsFileExists(string path, object historyId)
-        {
-            return GetFileInfo(path, historyId) != null;
-        }
-
         public int FileCountInFolder(StorageFolderInfo info, Action<int> progress)
         {
             string prefix = FolderPrefix(GetFullPath(info));
@@ -129,7 +124,7 @@ namespace TalreTix
         /// With isExtended the object itself is fetched and its open GetObjectResponse is kept in
         /// ExtendedObject for FileDownload; the caller disposes it.
         /// </summary>
-        public StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false)
+        public override StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false)
         {
             try
             {
@@ -196,7 +191,7 @@ namespace TalreTix
             }
         }
 
-        public bool DeleteFile(string filepath, object historyId)
+        public override bool DeleteFile(string filepath, object historyId)
         {
             try
             {
@@ -208,14 +203,6 @@ namespace TalreTix
                 HandleError(ex, "AmazonS3Storage::DeleteFile");
             }
             return false;
-        }
-
-        /// <summary>
-        /// A folder is only a key prefix; what is left to delete is its marker object, if any.
-        /// </summary>
-        public bool DeleteFolder(string path)
-        {
-            return DeleteFile(FolderPrefix(path), null);
         }
 
         public bool FileListDownload(string srcpath, StorageFileInfo srcinfo, string fpn_fl, string distpath, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress, Func<string, string, int> ow_user_conf, AzcopyResult azcopyResult) { throw new NotSupportedException(); }

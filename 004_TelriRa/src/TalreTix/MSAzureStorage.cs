@@ -114,11 +114,6 @@ namespace TalreTix
             return false;
         }
 
-        public bool IsFileExists(string path, object historyId)
-        {
-            return GetFileInfo(path, historyId) != null;
-        }
-
         public int FileCountInFolder(StorageFolderInfo info, Action<int> progress)
         {
             string prefix = FolderPrefix(GetFullPath(info));
@@ -142,7 +137,7 @@ namespace TalreTix
             return count;
         }
 
-        public StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false)
+        public override StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false)
         {
             try
             {
@@ -301,7 +296,7 @@ namespace TalreTix
             return azcopyResult.EndStatus == 0 && azcopyResult.NumFail == 0 && !IsAbort;
         }
 
-        public bool DeleteFile(string filepath, object historyId)
+        public override bool DeleteFile(string filepath, object historyId)
         {
             try
             {
@@ -313,14 +308,6 @@ namespace TalreTix
                 HandleError(ex, "MSAzureStorage::DeleteFile");
             }
             return false;
-        }
-
-        /// <summary>
-        /// A folder is only a name prefix; what is left to delete is its marker blob, if any.
-        /// </summary>
-        public bool DeleteFolder(string path)
-        {
-            return DeleteFile(FolderPrefix(path), null);
         }
     }
 }

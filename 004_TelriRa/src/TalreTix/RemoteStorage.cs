@@ -71,6 +71,23 @@ namespace TalreTix
             return result;
         }
 
+        public abstract StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false);
+
+        public abstract bool DeleteFile(string filepath, object historyId);
+
+        public bool IsFileExists(string path, object historyId)
+        {
+            return GetFileInfo(path, historyId) != null;
+        }
+
+        /// <summary>
+        /// A folder is only a name prefix; what is left to delete is its marker object, if any.
+        /// </summary>
+        public bool DeleteFolder(string path)
+        {
+            return DeleteFile(FolderPrefix(path), null);
+        }
+
         /// <summary>
         /// Writes the stream to the file, reporting percent as it changes and waiting while
         /// evPause is reset. An abort stops it and gives false.
