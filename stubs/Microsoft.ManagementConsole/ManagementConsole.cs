@@ -16,10 +16,8 @@ namespace Microsoft.ManagementConsole
     {
         public SnapInSettingsAttribute(string guid)
         {
-            Guid = new Guid(guid);
         }
 
-        public Guid Guid { get; private set; }
         public string DisplayName { get; set; }
         public string Description { get; set; }
     }

@@ -23,7 +23,6 @@ int SetForegroundWindow(void *hwnd) { return 0; }
 int IsIconic(void *hwnd) { return 0; }
 void *FindWindow(const void *cls, const void *title) { return NULL; }
 void *GetSystemMenu(void *hwnd, int revert) { return NULL; }
-int InsertMenuItem(void *menu, unsigned item, int byPosition, void *info) { return 0; }
 int DeleteMenu(void *menu, unsigned item, unsigned flags) { return 0; }
 
 /* advapi32 */

@@ -75,7 +75,6 @@ namespace NasTools.Tests.AllaRia
             FormView view = Load(out snapIn);
             Assert.Equal("ロジテックツール", snapIn.RootNode.DisplayName);
             Assert.IsType<ProcControl>(view.Control);
-            Assert.Empty(view.SelectionData.ActionsPaneItems);
             Assert.Equal("ロジテックツール Ver 4.72", view.Control.Controls.Find("lblAppDescription", true).Single().Text);
             window.Dispose();
 

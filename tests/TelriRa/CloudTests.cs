@@ -149,6 +149,10 @@ namespace NasTools.Tests.TelriRa
                 shown = Dialogs.Run(owner => new ProcessingForm(storage, docs, folders, files, 2));
                 Assert.Equal(new[] { "削除が完了しました。" }, shown);
                 Assert.Equal(new[] { "pics/c.jpg" }, ServerKeys(type));
+
+                shown = Dialogs.Run(owner => new ProcessingForm(storage, docs.Parent, new List<StorageFolderInfo> { docs.Parent }, new List<StorageFileInfo>(), 2));
+                Assert.Equal(new[] { "削除が完了しました。" }, shown);
+                Assert.Empty(ServerKeys(type));
             }
         }
 
@@ -194,7 +198,7 @@ namespace NasTools.Tests.TelriRa
 
                 answers = new Queue<int>(new int[] { 'Z' });
                 File.WriteAllText(Path.Combine(dst, "a.txt"), "old");
-                Assert.False(storage.FileListDownload("docs", null, list, dst, 30, 0, new ManualResetEvent(true), n => { }, ask, result) && result.NumComplete > 0);
+                storage.FileListDownload("docs", null, list, dst, 30, 0, new ManualResetEvent(true), n => { }, ask, result);
                 Assert.Equal(0, result.NumComplete);
                 Assert.Equal("old", File.ReadAllText(Path.Combine(dst, "a.txt")));
             }

@@ -16,6 +16,7 @@ namespace TalreTix
     {
         private AmazonS3Client Client { get { return (AmazonS3Client)LoginObj; } }
 
+        // ルート（バケット）設定
         /// <summary>
         /// The bucket RootPrifix + TargetName must exist.
         /// </summary>
@@ -42,6 +43,7 @@ namespace TalreTix
             return false;
         }
 
+        // 接頭辞以下のリストを1ページ取得
         /// <summary>
         /// One page of the listing under prefix: with a delimiter the names up to the next '/'
         /// come back as folders.
@@ -54,11 +56,13 @@ namespace TalreTix
             return Client.ListObjectsV2(request);
         }
 
+        // S3オブジェクトからファイル情報作成
         private static StorageFileInfo ToFileInfo(S3Object obj)
         {
             return new StorageFileInfo(obj.Key.Substring(obj.Key.LastIndexOf('/') + 1), obj.LastModified, obj.Size);
         }
 
+        // フォルダ内のフォルダとファイルのリストを同時取得
         public override void GetFolderAndFileList(StorageFolderInfo path, int? maxfile, Func<List<StorageFolderInfo>, List<StorageFileInfo>, bool> Function)
         {
             string prefix = FolderPrefix(GetFullPath(path));
@@ -84,6 +88,7 @@ namespace TalreTix
             }
         }
 
+        // 指定フォルダ存在チェック
         public override bool IsFolderExists(StorageFolderInfo info)
         {
             try
@@ -97,6 +102,7 @@ namespace TalreTix
             return false;
         }
 
+        // フォルダ以下ファイル数取得
         public int FileCountInFolder(StorageFolderInfo info, Action<int> progress)
         {
             string prefix = FolderPrefix(GetFullPath(info));
@@ -120,6 +126,7 @@ namespace TalreTix
             return count;
         }
 
+        // ファイル情報取得
         /// <summary>
         /// With isExtended the object itself is fetched and its open GetObjectResponse is kept in
         /// ExtendedObject for FileDownload; the caller disposes it.
@@ -148,6 +155,7 @@ namespace TalreTix
             return null;
         }
 
+        // ファイルダウンロード
         public bool FileDownload(string srcpath, StorageFileInfo srcinfo, string distpath, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress)
         {
             string key = PathCombine(srcpath, srcinfo.FileName);
@@ -191,6 +199,7 @@ namespace TalreTix
             }
         }
 
+        // ファイルの削除
         public override bool DeleteFile(string filepath, object historyId)
         {
             try
@@ -205,6 +214,7 @@ namespace TalreTix
             return false;
         }
 
+        // リストファイルによるダウンロード（非対応）
         public bool FileListDownload(string srcpath, StorageFileInfo srcinfo, string fpn_fl, string distpath, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress, Func<string, string, int> ow_user_conf, AzcopyResult azcopyResult) { throw new NotSupportedException(); }
     }
 }

@@ -19,6 +19,7 @@ namespace TalreTix
             get { return ((CloudBlobClient)LoginObj).GetContainerReference(RootPath); }
         }
 
+        // ルート（コンテナー）設定
         /// <summary>
         /// The container RootPrifix + TargetName must exist.
         /// </summary>
@@ -41,11 +42,13 @@ namespace TalreTix
             return false;
         }
 
+        // 見つからないエラーかチェック
         private static bool IsNotFound(StorageException ex)
         {
             return ex.RequestInformation != null && ex.RequestInformation.HttpStatusCode == (int)HttpStatusCode.NotFound;
         }
 
+        // 接頭辞以下のリストを1ページ取得
         /// <summary>
         /// One page of the listing under prefix: without flat listing the names up to the next
         /// '/' come back as directories.
@@ -55,6 +58,7 @@ namespace TalreTix
             return Container.ListBlobsSegmented(prefix, flat, BlobListingDetails.None, maxResults, token, null, null);
         }
 
+        // フォルダ以下の全Blobとダウンロード先パスを列挙
         /// <summary>
         /// Every blob under prefix (folder markers left out), paired with its local path under
         /// distpath.
@@ -74,6 +78,7 @@ namespace TalreTix
             } while (token != null);
         }
 
+        // フォルダ内のフォルダとファイルのリストを同時取得
         public override void GetFolderAndFileList(StorageFolderInfo path, int? maxfile, Func<List<StorageFolderInfo>, List<StorageFileInfo>, bool> Function)
         {
             string prefix = FolderPrefix(GetFullPath(path));
@@ -101,6 +106,7 @@ namespace TalreTix
             }
         }
 
+        // 指定フォルダ存在チェック
         public override bool IsFolderExists(StorageFolderInfo info)
         {
             try
@@ -114,6 +120,7 @@ namespace TalreTix
             return false;
         }
 
+        // フォルダ以下ファイル数取得
         public int FileCountInFolder(StorageFolderInfo info, Action<int> progress)
         {
             string prefix = FolderPrefix(GetFullPath(info));
@@ -137,6 +144,7 @@ namespace TalreTix
             return count;
         }
 
+        // ファイル情報取得
         public override StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false)
         {
             try
@@ -156,12 +164,7 @@ namespace TalreTix
             return null;
         }
 
-        public bool FileDownload(string srcpath, StorageFileInfo srcinfo, string distpath, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress)
-        {
-            return DownloadBlob(Container.GetBlobReference(PathCombine(srcpath, srcinfo.FileName)), srcinfo.Length, srcinfo.LastWriteTime,
-                Path.Combine(distpath, srcinfo.FileName), timeout, retryCount, evPause, progress);
-        }
-
+        // Blobのダウンロード
         private bool DownloadBlob(CloudBlob blob, long length, DateTime lastWriteTime, string dist, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress)
         {
             var options = new BlobRequestOptions() { ServerTimeout = TimeSpan.FromSeconds(timeout) };
@@ -190,6 +193,7 @@ namespace TalreTix
             }
         }
 
+        // リストファイルによるダウンロード
         /// <summary>
         /// Downloads what the list file names under srcpath (files, or folders with all they
         /// hold), the one file srcinfo when the list is empty, or the whole root when it is null.
@@ -296,6 +300,7 @@ namespace TalreTix
             return azcopyResult.EndStatus == 0 && azcopyResult.NumFail == 0 && !IsAbort;
         }
 
+        // ファイルの削除
         public override bool DeleteFile(string filepath, object historyId)
         {
             try
@@ -309,5 +314,8 @@ namespace TalreTix
             }
             return false;
         }
+
+        // ファイルダウンロード（非対応）
+        public bool FileDownload(string srcpath, StorageFileInfo srcinfo, string distpath, int timeout, int retryCount, ManualResetEvent evPause, Action<int> progress) { throw new NotSupportedException(); }
     }
 }

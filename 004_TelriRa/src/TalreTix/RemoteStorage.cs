@@ -24,6 +24,7 @@ namespace TalreTix
             get { return _IsDisconnect; }
         }
 
+        // エラー処理（接続断はDisconnectExceptionを投げる）
         /// <summary>
         /// A lost connection is recorded and thrown as DisconnectException; other errors only
         /// leave their message.
@@ -41,15 +42,19 @@ namespace TalreTix
             }
         }
 
+        // フォルダの接頭辞取得
         protected string FolderPrefix(string path)
         {
             return path.Length == 0 ? "" : PathAddDelimiter(path);
         }
 
+        // 指定フォルダ存在チェック
         public abstract bool IsFolderExists(StorageFolderInfo info);
 
+        // フォルダ内のフォルダとファイルのリストを同時取得
         public abstract void GetFolderAndFileList(StorageFolderInfo path, int? maxfile, Func<List<StorageFolderInfo>, List<StorageFileInfo>, bool> Function);
 
+        // フォルダ内のフォルダとファイルのリストを同時取得（比較用）
         public bool? GetFolderAndFileList(StorageFolderInfo path, List<StorageFolderInfo> listFolder, List<StorageFileInfo> listFile, ManualResetEvent evCancel = null)
         {
             if (IsFolderExists(path) == false)
@@ -71,23 +76,29 @@ namespace TalreTix
             return result;
         }
 
+        // ファイル情報取得
         public abstract StorageFileInfo GetFileInfo(string path, object historyId, bool isExtended = false);
 
+        // ファイルの削除
         public abstract bool DeleteFile(string filepath, object historyId);
 
+        // 指定ファイル存在チェック
         public bool IsFileExists(string path, object historyId)
         {
             return GetFileInfo(path, historyId) != null;
         }
 
+        // フォルダ削除
         /// <summary>
         /// A folder is only a name prefix; what is left to delete is its marker object, if any.
+        /// The root has no marker, so nothing is left to delete there.
         /// </summary>
         public bool DeleteFolder(string path)
         {
-            return DeleteFile(FolderPrefix(path), null);
+            return path.Length == 0 || DeleteFile(FolderPrefix(path), null);
         }
 
+        // ストリームからファイルへ書き込み
         /// <summary>
         /// Writes the stream to the file, reporting percent as it changes and waiting while
         /// evPause is reset. An abort stops it and gives false.
@@ -128,6 +139,7 @@ namespace TalreTix
             return true;
         }
 
+        // ログイン中ならログアウト
         public void Dispose()
         {
             if (IsLoging)
@@ -136,22 +148,39 @@ namespace TalreTix
             }
         }
 
+        // ルートリスト取得（非対応）
         public List<StorageFolderInfo> GetRootList() { throw new NotSupportedException(); }
+        // ルート存在チェック（非対応）
         public bool IsRootExists(string root) { throw new NotSupportedException(); }
+        // サブフォルダリスト取得（非対応）
         public List<StorageFolderInfo> GetFolderList(StorageFolderInfo info) { throw new NotSupportedException(); }
+        // ファイルリスト取得（非対応）
         public List<StorageFileInfo> GetFileList(string path) { throw new NotSupportedException(); }
+        // サブフォルダが存在しているかチェック（非対応）
         public bool IsThereSubFolder(StorageFolderInfo info) { throw new NotSupportedException(); }
+        // バックアップ履歴取得（非対応）
         public List<StorageFileInfo> GetBackupHistory(string path) { throw new NotSupportedException(); }
+        // ファイルアップロード（非対応）
         public bool FileUpload(string srcfolder, StorageFileInfo srcinfo, string distpath, int historyNums) { throw new NotSupportedException(); }
+        // 中味があるフォルダごと削除（非対応）
         public bool DeleteFolderExt(string path, ref int delFolderCount, ref int delFileCount, int multiDeleteNums) { throw new NotSupportedException(); }
+        // 複数ファイルの削除（非対応）
         public void DeleteFiles(List<string> filepaths, List<string> errorpaths, List<string> errorMessages, int multiDeleteNums) { throw new NotSupportedException(); }
+        // バックアップ先全体の使用容量取得（非対応）
         public long GetUsedCapacity() { throw new NotSupportedException(); }
+        // 指定フォルダ全体の使用容量取得（非対応）
         public long GetFolderSize(string path) { throw new NotSupportedException(); }
+        // ファイルの使用容量取得（非対応）
         public long GetFileSize(string path) { throw new NotSupportedException(); }
+        // フォルダ以下の削除日付を記録する（非対応）
         public void SetNotExistsDateforFolder(string folder, DateTime date) { throw new NotSupportedException(); }
+        // 削除候補にリストアップしたファイルの削除日付を記録する（非対応）
         public void SetNotExistsDate(string file, DateTime date) { throw new NotSupportedException(); }
+        // 削除日付取得（非対応）
         public DateTime? GetNotExistsDate(string path) { throw new NotSupportedException(); }
+        // 期限切れファイルの削除（非対応）
         public void DeleteOverdueFiles(DateTime date, int multiDeleteNums, ref bool isExistsMarkdFile, ref int deleteFileCount) { throw new NotSupportedException(); }
+        // メタデータ取得（非対応）
         public Dictionary<string, string> GetMetaData(string path) { throw new NotSupportedException(); }
     }
 }
