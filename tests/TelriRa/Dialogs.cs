@@ -26,7 +26,9 @@ namespace NasTools.Tests.TelriRa
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !handled.Contains(f)).ToList())
                     {
-                        if (form is ProcessingMessageForm)
+                        // Mono can run this timer while a dialog is being shown, before its Load has put
+                        // the message in place of the designer's text.
+                        if (form is ProcessingMessageForm && Text(form, "labelTitle") != "このフォームの実際のレイアウトはコードで行っている")
                         {
                             handled.Add(form);
                             shown.Add(Text(form, "labelTitle"));
