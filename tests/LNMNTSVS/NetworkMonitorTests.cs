@@ -79,6 +79,9 @@ namespace NasTools.Tests.LNMNTSVS
                 Thread.Sleep(listenMs);
             } finally {
                 try { Invoke(service, "OnStop", null); } catch (TargetInvocationException) { } // Mono lacks RequestAdditionalTime
+                // The 2 seconds OnStop asks for, so that its watchers stop before the next test
+                // remakes the adapters (they would see that as a disconnect and alert into its pipe).
+                Thread.Sleep(2500);
                 server.Dispose();
             }
             lock (received) return received.ToString();
