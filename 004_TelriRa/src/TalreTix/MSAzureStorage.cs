@@ -186,7 +186,7 @@ namespace TalreTix
                 {
                     if (retry >= retryCount)
                     {
-                        HandleError(ex, "MSAzureStorage::FileDownload");
+                        HandleError(ex, "MSAzureStorage::DownloadBlob");
                         return false;
                     }
                 }
