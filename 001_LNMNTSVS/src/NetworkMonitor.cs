@@ -52,9 +52,12 @@ namespace LNMNTSVS {
                 if (i >= mas.Length) break;
                 mas[i].name = mo1["Name"].ToString();
                 mas[i].macaddress = mo1["MACAddress"].ToString();
-                mas[i].linkstatus = (ushort)mo1["NetConnectionStatus"];
+                // An adapter that reports no status reads as 0 (未接続).
+                mas[i].linkstatus = Convert.ToUInt16(mo1["NetConnectionStatus"]);
                 i++;
             }
+            moc.Dispose();
+            mos.Dispose();
 
             //MACアドレスの小さいほうをLANポート1とする
             if(mas[0].macaddress.CompareTo(mas[1].macaddress) > 0) {
@@ -244,8 +247,9 @@ namespace LNMNTSVS {
             connector.EventArrived += new EventArrivedEventHandler(ConHandleEvent);
             disconnector.EventArrived += new EventArrivedEventHandler(DisHandleEvent);
 
-            // Watchers start before the ports are identified; an event arriving first finds empty
-            // names and null timers.
+            // Timers exist before the watchers start; an event arriving before the ports are
+            // identified finds empty names.
+            TimerInit();
             connector.Start();
             disconnector.Start();
 
@@ -263,9 +267,11 @@ namespace LNMNTSVS {
                 if (i >= mas.Length) break;
                 mas[i].name = mo1[LNMNTConst.QUERY_MAC_VAL_NAME].ToString();
                 mas[i].macaddress = mo1[LNMNTConst.QUERY_MAC_VAL_MACADDRESS].ToString();
-                mas[i].linkstatus = (ushort)mo1[LNMNTConst.QUERY_MAC_VAL_NETSTATUS];
+                mas[i].linkstatus = Convert.ToUInt16(mo1[LNMNTConst.QUERY_MAC_VAL_NETSTATUS]);
                 i++;
             }
+            moc.Dispose();
+            mos.Dispose();
 
             //MACアドレスの小さいほうをLANポート1とする
             if(mas[0].macaddress.CompareTo(mas[1].macaddress) > 0) {
@@ -285,9 +291,7 @@ namespace LNMNTSVS {
                 lan1.linkstatus = mas[0].linkstatus;
             }
 
-            // Timers must exist before the initial state check, and a port already down at start
-            // is timed from now.
-            TimerInit();
+            // A port already down at start is timed from now.
             if(IsDisabledConnect(lan1.linkstatus)) {
                 lan1Timer.Enabled = true;
             }
@@ -317,12 +321,13 @@ namespace LNMNTSVS {
 
         // 電光掲示板へイベント発行
         private void SendPipe(string msg) {
+            NamedPipeClientStream pipeStream = null;
             try {
                 //パイプの初期化
-                NamedPipeClientStream pipeStream =
+                pipeStream =
                 new NamedPipeClientStream(".", @"unitctrlsvc\VelritoDefaultPipeName", PipeDirection.Out);
-                //LUCTLSVSへ接続する
-                pipeStream.Connect();
+                //LUCTLSVSへ接続する (LUCTLSVSが動いていなければ5秒で諦める)
+                pipeStream.Connect(5000);
 
                 //文字を書き込むためのStreamWriterを作成
                 System.IO.StreamWriter sw =
@@ -334,7 +339,6 @@ namespace LNMNTSVS {
 
                 //閉じる
                 sw.Close();
-                pipeStream.Dispose();
 
             }
             catch (Exception e) {
@@ -342,6 +346,9 @@ namespace LNMNTSVS {
                 // ID 1001, and the alert is dropped.
                 string sMessage = string.Format("エラーが発生しました： {0}", e.Message);
                 EventLog.WriteEntry("LNMNTSVS", sMessage, EventLogEntryType.Error, 1001);
+            }
+            finally {
+                if (pipeStream != null) pipeStream.Dispose();
             }
         }
     }

@@ -60,7 +60,7 @@ namespace System.Management
         public object Value { get; private set; }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly List<ManagementObject> objects;
 
@@ -73,12 +73,16 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose() { }   // holds no WMI resources here
     }
 
     /// <summary>Answers "SELECT * FROM Win32_NetworkAdapter WHERE MACAddress IS NOT Null".</summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         public ManagementObjectSearcher(string queryString) { }
+
+        public void Dispose() { }
 
         public ManagementObjectCollection Get()
         {

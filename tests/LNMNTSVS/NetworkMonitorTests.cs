@@ -59,11 +59,11 @@ namespace NasTools.Tests.LNMNTSVS
         }
 
         /// <summary>Starts the service as the service host does, runs the action, and returns what reached the pipe by then.</summary>
-        static string Run(Action whileRunning, int listenMs)
+        static string Run(Action whileRunning, int listenMs, bool serve = true)
         {
             var service = new global::LNMNTSVS.LNMNTSVS();
             var received = new StringBuilder();
-            var server = new NamedPipeServerStream(@"unitctrlsvc\VelritoDefaultPipeName", PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+            var server = new NamedPipeServerStream(serve ? @"unitctrlsvc\VelritoDefaultPipeName" : "nastest-unused", PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
             var listener = Task.Run(() => {
                 try {
                     while (true) {
@@ -97,6 +97,22 @@ namespace NasTools.Tests.LNMNTSVS
         {
             Settings(2, 0x30);
             Assert.Equal("LANポート1の接続断\n1\n0\n", Run(() => { Thread.Sleep(1500); Peers("down", "b2"); }, 5000));
+        }
+
+        [Fact]
+        public void AlertWithNoPipeServerGoesToTheEventLog()
+        {
+            Settings(2, 0x30);
+            string log = Path.Combine(Path.GetTempPath(), "eventlog");
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + log);
+            Run(() => {
+                Thread.Sleep(1500);
+                Peers("down", "b2");
+                for (int i = 0; i < 12 && !Directory.Exists(Path.Combine(log, "Application")); i++) Thread.Sleep(1000);
+            }, 500, false);
+            string entry = File.ReadAllText(Directory.GetFiles(Path.Combine(log, "Application"))[0]);
+            Assert.Contains("Source: LNMNTSVS", entry);
+            Assert.Contains("エラーが発生しました", entry);
         }
 
         [Fact]
