@@ -337,9 +337,8 @@ namespace JALVEREN
         /// <returns></returns>
         public DateTime GetNextTime(DateTime time)
         {
-            // Only the seconds field is cleared, so 10:30:45.000 becomes 10:30:00.000 and a slot
-            // set for 10:30 still compares as due within that minute. Milliseconds are not
-            // cleared.
+            // Seconds and their fractions are cleared, so 10:30:45.500 becomes 10:30:00.000 and a
+            // slot set for 10:30 still compares as due within that minute.
             time = GetSaveDate(time);
             switch (BackupType)
             {
@@ -422,9 +421,9 @@ namespace JALVEREN
         /// <returns></returns>
         private DateTime GetSaveDate(DateTime dt)
         {
-            if (dt.Second != 0)
+            if (dt.Ticks % TimeSpan.TicksPerMinute != 0)
             {
-                dt = dt.AddSeconds(-dt.Second);
+                dt = dt.AddTicks(-(dt.Ticks % TimeSpan.TicksPerMinute));
             }
             return dt;
         }

@@ -154,9 +154,8 @@ namespace JALVEREN
             // Only the first character of Dst is used as the drive letter, so Dst must start with
             // a drive letter and not a UNC path.
             DriveInfo di1 = new DriveInfo(item_.Dst.Substring(0, 1));
-            // This compares against the drive's total size, not its free space; a drive of 500 GB
-            // passes for 400 GB of sources even when nearly full.
-            if (di1.TotalSize < totalSize)
+            // The sources must fit in the drive's free space.
+            if (di1.TotalFreeSpace < totalSize)
             {
                 return StartReturnType.NGSize;
             }
@@ -166,7 +165,9 @@ namespace JALVEREN
                 {
                     return StartReturnType.NGFormat;
                 }
-                psInfo.Arguments = string.Format("start backup -backuptarget:\"{0}\" -include:\"{1}\" -vssFull -quiet", item_.Dst, includes.ToString());
+                // A target root such as "E:\" goes as "E:", as the source does, so no backslash
+                // sits just before the closing quote.
+                psInfo.Arguments = string.Format("start backup -backuptarget:\"{0}\" -include:\"{1}\" -vssFull -quiet", item_.Dst.TrimEnd('\\'), includes.ToString());
                 psInfo.CreateNoWindow = true;
                 psInfo.UseShellExecute = false;
                 psInfo.RedirectStandardOutput = false;
@@ -284,7 +285,7 @@ namespace JALVEREN
                     sts.ReturnCd = LBackupConst.BackupReturnType.RealTimeRun;
                     sts.SaveStatus();
                 }
-
+                lwsbProc.Dispose();
             }
             catch
             {

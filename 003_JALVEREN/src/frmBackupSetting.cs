@@ -400,12 +400,19 @@ namespace JALVEREN
 		}
 
 		/// <summary>
-		/// The grid and the own-files total are rebuilt first. Then any running worker is stopped
-		/// and joined before threadStop_ is cleared, because clearing it earlier would let the old
-		/// worker keep going.
+		/// Any running worker is stopped and joined first, so the grid is never rebuilt under it,
+		/// and threadStop_ is cleared only after the join, because clearing it earlier would let
+		/// the old worker keep going. Then the grid and the own-files total are rebuilt.
 		/// </summary>
 		private void txtSrcPath_TextChanged(object sender, EventArgs e)
 		{
+			if (threadSizeUpdate_ != null)
+			{
+				threadStop_ = true;
+				threadSizeUpdate_.Join();
+				threadSizeUpdate_ = null;
+			}
+			threadStop_ = false;
 			Cursor.Current = Cursors.WaitCursor;
 			lFolderItemBindingSource.Clear();
 			currentFilesSize_ = 0;
@@ -431,37 +438,19 @@ namespace JALVEREN
 			UpdateSrcFolderSize();
 			Cursor.Current = Cursors.Default;
 
-			if (threadSizeUpdate_ != null)
-			{
-				threadStop_ = true;
-				threadSizeUpdate_.Join();
-				threadSizeUpdate_ = null;
-			}
-			threadStop_ = false;
 			threadSizeUpdate_ = new Thread(UpdateDirectorySize);
 			threadSizeUpdate_.Start();
 		}
 
 		private void UpdateDirectorySize()
 		{
+			// The worker reads the folder items, never the grid; the grid rows follow the items'
+			// order.
 			MethodInvoker cb = null;
-			foreach (DataGridViewRow row in dgrSrc.Rows)
+			foreach (LFolderItem lfol in lFolderItemBindingSource)
 			{
-				var lfol = row.DataBoundItem as LFolderItem;
 				DirectoryInfo dirInfo = new DirectoryInfo(lfol.Path);
 				lfol.Size = GetDirectorySize(dirInfo);
-				if (threadStop_)
-				{
-					break;
-				}
-
-				// A shared row reports index -1 and has no cell to refresh.
-				if (row.Index != -1)
-				{
-					// Column 2 is the SizeKb column, in the order path, name, size, ignore.
-					dgrSrc.UpdateCellValue(2, row.Index);
-				}
-
 				if (threadStop_)
 				{
 					break;
@@ -471,12 +460,14 @@ namespace JALVEREN
 				{
 					cb = () =>
 					{
+						// Column 2 is the SizeKb column, in the order path, name, size, ignore.
+						dgrSrc.InvalidateColumn(2);
 						UpdateSrcFolderSize();
 					};
 				}
-				// Invoke runs the total update on the UI thread and blocks the worker until it
-				// finishes.
-				this.Invoke(cb);
+				// BeginInvoke runs the cell and total update on the UI thread without blocking the
+				// worker, so a UI thread that is joining the worker never waits on it.
+				this.BeginInvoke(cb);
 			}
 		}
 

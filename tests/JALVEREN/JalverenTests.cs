@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using JALVEREN;
 using Microsoft.Win32;
@@ -57,6 +59,7 @@ namespace NasTools.Tests.JALVEREN
             item.BackupType = LBackupConst.BackupType.EveryDay;
             item.EverydayTime = new DateTime(2000, 1, 1, 9, 30, 0);
             Assert.Equal(new DateTime(2026, 3, 11, 9, 30, 0), item.GetNextTime(new DateTime(2026, 3, 10, 14, 0, 0)));
+            Assert.Equal(new DateTime(2026, 3, 10, 9, 30, 0), item.GetNextTime(new DateTime(2026, 3, 10, 9, 30, 5, 250)));   // within the minute
 
             item.BackupType = LBackupConst.BackupType.Weekly;
             item.WeeklyEnableMon = true;
@@ -127,6 +130,44 @@ namespace NasTools.Tests.JALVEREN
 
             Assert.Equal(-1, Run("/r:" + Guid.NewGuid()));
             Assert.Equal((int)LBackupLauncher.StartReturnType.NGSetting, Run("/s:not-a-guid"));
+        }
+
+        [Fact]
+        public void SettingDialogSizesTheFoldersOfTheSourceChosenLast()
+        {
+            string src = Path.Combine(Path.GetTempPath(), "jalveren-src");
+            if (Directory.Exists(src)) Directory.Delete(src, true);
+            for (int i = 0; i < 20; i++)
+                File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(src, "a", "d" + i)).FullName, "f"), new byte[512]);
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(src, "b")).FullName, "f"), new byte[2048]);
+            File.WriteAllBytes(Path.Combine(src, "f"), new byte[1024]);
+            string[] rows = null, totals = null;
+            Exception failure = null;
+            var ui = new Thread(() => {
+                try {
+                    using (var dialog = new frmBackupSetting() { BackupItem = new LBackupItem() })
+                    {
+                        // Its Load needs an NTFS drive (README), so the dialog gets the handle and binding context that Show gives.
+                        dialog.CreateControl();
+                        IntPtr handle = dialog.Handle;
+                        dialog.BindingContext = new BindingContext();
+                        var path = (TextBox)dialog.Controls.Find("txtSrcPath", true).Single();
+                        var grid = (DataGridView)dialog.Controls.Find("dgrSrc", true).Single();
+                        path.Text = Path.Combine(src, "a");     // its size worker starts on 20 folders
+                        path.Text = src;                        // and is stopped while it runs
+                        for (int i = 0; i < 100 && dialog.Controls.Find("lblSrcSize", true).Single().Text != "13 KB"; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                        rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + " " + r.Cells[2].Value).OrderBy(r => r).ToArray();
+                        totals = new[] { "lblSrcSize", "lblSrcSelectSize" }.Select(n => dialog.Controls.Find(n, true).Single().Text).ToArray();
+                    }
+                } catch (Exception e) { failure = e; }
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(30000), "the dialog hung");
+            Assert.Null(failure);
+            Assert.Equal(new[] { "a 10 KB", "b 2 KB" }, rows);
+            Assert.Equal(new[] { "13 KB", "13 KB" }, totals);
+            Directory.Delete(src, true);
         }
 
         [Fact]
