@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
+using Amazon.Runtime.Internal;
 using Amazon.S3;
 using Amazon.S3.Model;
 using CalmeLix;
@@ -153,6 +157,69 @@ namespace NasTools.Tests.TelriRa
                 shown = Dialogs.Run(owner => new ProcessingForm(storage, docs.Parent, new List<StorageFolderInfo> { docs.Parent }, new List<StorageFileInfo>(), 2));
                 Assert.Equal(new[] { "削除が完了しました。" }, shown);
                 Assert.Empty(ServerKeys(type));
+            }
+        }
+
+        /// <summary>Passes connections on to s3rver until Drop, which closes them and refuses new ones.</summary>
+        sealed class Relay
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            readonly List<TcpClient> open = new List<TcpClient>();
+
+            public Relay()
+            {
+                listener.Start();
+                Task.Run(() => {
+                    try {
+                        while (true) {
+                            TcpClient a = listener.AcceptTcpClient(), b = new TcpClient("127.0.0.1", 4568);
+                            lock (open) open.AddRange(new[] { a, b });
+                            a.GetStream().CopyToAsync(b.GetStream()).ContinueWith(t => b.Close());
+                            b.GetStream().CopyToAsync(a.GetStream()).ContinueWith(t => a.Close());
+                        }
+                    } catch (Exception) { }     // stopped by Drop
+                });
+            }
+
+            public string Url { get { return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+            public void Drop()
+            {
+                listener.Stop();
+                lock (open) open.ForEach(c => c.Close());
+            }
+        }
+
+        [Fact]
+        public void S3FolderDownloadStopsWithAMessageWhenTheConnectionDrops()
+        {
+            foreach (string key in new[] { "docs/x.txt", "docs/y.txt", "docs/sub/deeper/c.txt" })
+                s3.PutObject(new PutObjectRequest() { BucketName = "nsb-" + target, Key = key, ContentBody = key, UseChunkEncoding = false });
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dst, "docs")).FullName, "a.txt"), "old");
+            var relay = new Relay();
+            AmazonS3Account.ServiceURL = relay.Url;
+            // A refused connection fails at once instead of after the SDK's 35 s of retries.
+            Environment.SetEnvironmentVariable("AWS_RETRY_MODE", "standard");
+            Environment.SetEnvironmentVariable("AWS_MAX_ATTEMPTS", "1");
+            FallbackInternalConfigurationFactory.Reset();
+            try
+            {
+                using (ICloudStorage storage = CloudStorage.Login(NewAccount(AccountTypes.AmazonS3, target), null, new ManualResetEvent(false)))
+                {
+                    var root = new StorageFolderInfo(null, storage.RootPath);
+                    // With one worker asking about a.txt, the full queue holds the listing back in
+                    // docs/sub; the connection is gone when it goes on to docs/sub/deeper.
+                    List<string> shown = Dialogs.Run(owner => new ProcessingForm(storage, root, dst, new List<StorageFolderInfo> { new StorageFolderInfo(root, "docs") }, new List<StorageFileInfo>(), 1),
+                        n => relay.Drop(), "buttonSkip", "buttonOK");
+                    Assert.StartsWith("同名のファイルがダウンロード先に存在します。", shown[0]);
+                    Assert.StartsWith("通信の切断を検出しました。", shown[1]);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("AWS_RETRY_MODE", null);
+                Environment.SetEnvironmentVariable("AWS_MAX_ATTEMPTS", null);
+                FallbackInternalConfigurationFactory.Reset();
             }
         }
 

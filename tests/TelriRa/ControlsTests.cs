@@ -31,6 +31,15 @@ namespace NasTools.Tests.TelriRa
                 Assert.False(form.tableLayoutPanelButtonsOK.Visible);
                 Assert.False(form.pictureBoxIcon.Visible);
             }
+            // With a task driving it, OK/Cancel's cancel goes to the click handler and closes nothing.
+            var clicked = new System.Collections.Generic.List<string>();
+            using (var form = new MessageBoxForm("message", "title", "", MessageBoxFormButtons.OKCancel, MessageBoxIcon.None, true, (sender, e) => clicked.Add(((Button)sender).Text), f => { }) { Owner = new Form() })
+            {
+                form.Show();
+                ((Button)form.tableLayoutPanelButtonsOKCancel.Controls.Find("buttonCancel2", false)[0]).PerformClick();
+                Assert.Equal(new[] { "キャンセル" }, clicked);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
         }
 
         [Fact]

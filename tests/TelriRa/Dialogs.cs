@@ -15,6 +15,12 @@ namespace NasTools.Tests.TelriRa
     {
         public static List<string> Run(Func<Form, ProcessingForm> make, params string[] answers)
         {
+            return Run(make, null, answers);
+        }
+
+        /// <summary>As above, calling asked with each question's number just before it is answered.</summary>
+        public static List<string> Run(Func<Form, ProcessingForm> make, Action<int> asked, params string[] answers)
+        {
             var shown = new List<string>();
             var handled = new HashSet<Form>();
             int next = 0;
@@ -32,6 +38,7 @@ namespace NasTools.Tests.TelriRa
                         {
                             handled.Add(form);
                             shown.Add(Text(form, "labelTitle"));
+                            if (asked != null) asked(next);
                             foreach (string name in answers[next++].Split(','))
                             {
                                 var control = form.Controls.Find(name, true).Single();

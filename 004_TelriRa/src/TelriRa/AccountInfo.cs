@@ -47,7 +47,7 @@ namespace TelriRa
                 }
                 // Creates the missing settings location so later writes find it; nothing is saved
                 // under it yet.
-                currentUser.CreateSubKey("SOFTWARE\\SYTEMEX\\TelriRa\\");
+                currentUser.CreateSubKey("SOFTWARE\\SYTEMEX\\TelriRa\\").Close();
                 return new int[0];
             }
             catch (Exception)

@@ -31,7 +31,7 @@ namespace TelriRa
 		public static int AzureDownloadBlockMinSize { get; set; }       // Azureダウンロードブロックサイズ（バックアップをダウンロードするために利用）
 		public static int AzureDownloadBlockMaxSize { get; set; }       // Azureダウンロードブロックサイズ（バックアップをダウンロードするために利用）
 
-		public static int DefaultDownloadsNumber = 5;
+		public const int DefaultDownloadsNumber = 5;
 
 		// 以下開発者設定
 
@@ -154,7 +154,7 @@ namespace TelriRa
 				if (Config.ProxyAuthEnable)
 				{
 					proxyAddr = string.Format("{0}:{1}@{2}:{3}",
-											  Config.ProxyUser, Config.ProxyPassword, Config.ProxyAddress,
+											  Uri.EscapeDataString(Config.ProxyUser), Uri.EscapeDataString(Config.ProxyPassword), Config.ProxyAddress,
 											  Config.ProxyPort);
 				}
 				else

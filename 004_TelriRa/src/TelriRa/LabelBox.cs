@@ -56,11 +56,10 @@ namespace TelriRa
             if (TopBorder)
                 using (var pen = new Pen(SystemBrushes.ControlDarkDark, 1))
                     e.Graphics.DrawLine(pen, 0, 0, Width, 0);
-            // Drawn at derived Height - 1, so it meets the control's bottom edge only when both
-            // heights match.
+            // Drawn on the control's own bottom edge, not at the derived Height.
             if (BottomBorder)
                 using (var pen = new Pen(SystemBrushes.ControlDarkDark, 1))
-                    e.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
+                    e.Graphics.DrawLine(pen, 0, base.Height - 1, Width, base.Height - 1);
         }
 
 		private void LabelBox_Resize(object sender, EventArgs e)

@@ -161,6 +161,7 @@ namespace TelriRa
                 this.buttonOK1.DialogResult = System.Windows.Forms.DialogResult.None;
                 this.buttonCancel1.DialogResult = System.Windows.Forms.DialogResult.None;
                 this.buttonOK2.DialogResult = System.Windows.Forms.DialogResult.None;
+                this.buttonCancel2.DialogResult = System.Windows.Forms.DialogResult.None;
                 this.buttonYes.DialogResult = System.Windows.Forms.DialogResult.None;
                 this.buttonNo.DialogResult = System.Windows.Forms.DialogResult.None;
             }
@@ -170,6 +171,7 @@ namespace TelriRa
                 this.buttonOK1.Click += buttonClickHandler;
                 this.buttonCancel1.Click += buttonClickHandler;
                 this.buttonOK2.Click += buttonClickHandler;
+                this.buttonCancel2.Click += buttonClickHandler;
                 this.buttonYes.Click += buttonClickHandler;
                 this.buttonNo.Click += buttonClickHandler;
             }
@@ -307,7 +309,17 @@ namespace TelriRa
                     procLog.SynchronizingObject = this;
                     procLog.EnableRaisingEvents = true;
                     procLog.Exited += new EventHandler(procLog_Exited);
-                    procLog.Start();
+                    try
+                    {
+                        procLog.Start();
+                    }
+                    catch
+                    {
+                        // Not started: the next click tries again.
+                        procLog.Dispose();
+                        procLog = null;
+                        throw;
+                    }
                 }
                 else
                 {
@@ -323,6 +335,7 @@ namespace TelriRa
         {
             lock (thisLock)
             {
+                procLog.Dispose();
                 procLog = null;
             }
         }

@@ -117,7 +117,7 @@ namespace TelriRa
 		private int ProgressNumbers { get; set; }				/// 進捗バー、ファイルリストの行数
 
 		private int TotalFileCount { get; set; }				/// 総ファイル数
-		private int FileCounter { get; set; }					/// 処理したファイル数
+		private int FileCounter;								/// 処理したファイル数
 
 		private Thread ProcessManageThread { get; set; }		/// 処理管理スレッド
 		private bool IsQueueingComplate { get; set; }			/// キュー詰めが完了したかのフラグ
@@ -466,6 +466,9 @@ namespace TelriRa
 			// Index 0 is AbortEvent. A timeout returns WaitHandle.WaitTimeout, not 0, so the loop
 			// wakes every 100 ms to check IsQueueingComplate even when nothing new was queued.
 			while (WaitHandle.WaitAny(handles, 100) != 0) {
+				// Read before the queue is drained, so a file queued just before the flag was set
+				// is still handed out.
+				bool isQueueingComplate = this.IsQueueingComplate;
 				while (true) {
 					this.ProcessingPauseEvent.WaitOne();
 					if (this.Storage.IsAbort) {
@@ -508,7 +511,7 @@ namespace TelriRa
 				}
 				// Checked only after the queue has been drained. Work queued before the flag was
 				// set is still handed out before the manager stops.
-				if (this.Storage.IsAbort || this.IsQueueingComplate) {
+				if (this.Storage.IsAbort || isQueueingComplate) {
 					break;
 				}
 			}
@@ -760,7 +763,7 @@ namespace TelriRa
 				}, azcRes);
 
 			// ダウンロード中状態表示
-			if (!this.IsAbortedError || !this.Storage.IsAbort) {
+			if (!this.IsAbortedError && !this.Storage.IsAbort) {
 				this.Invoke(new Action(() => {
 					this.labelTitle.Text = "ダウンロードしています。";
 				}));
@@ -906,7 +909,16 @@ namespace TelriRa
 			}
 
 			var sourcePath = this.Storage.GetFullPath(srcFolderInfo);
-			if(this.Storage.IsFolderExists(srcFolderInfo) == false) {
+			try {
+				if(this.Storage.IsFolderExists(srcFolderInfo) == false) {
+					return;
+				}
+			}
+			catch(DisconnectException ex) {
+				this.IsDisconnected = true;
+				// 結果表示
+				this.ShowAbortedError("通信の切断を検出しました。\n" +
+					ProcessingType.DisplayName() + "を中止します。", ex.Message, null, null);
 				return;
 			}
 			string distPath = "";
@@ -1016,9 +1028,9 @@ namespace TelriRa
 					return;
 				}
 				if (sfi == null) {
-					this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "NoFile";
+					this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "NoFile"; }));
 					// A file that no longer exists still counts as done.
-					this.FileCounter++;
+					Interlocked.Increment(ref this.FileCounter);
 					return;
 				}
 
@@ -1029,7 +1041,7 @@ namespace TelriRa
 					// one.
 					var di = new System.IO.DriveInfo(Path.GetPathRoot(distpath));
 					if (di.AvailableFreeSpace < srcfi.Length) {
-						this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "DiskFull";
+						this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "DiskFull"; }));
 						this.ShowCanContinueError("下記のファイルのダウンロード処理に失敗しました。",
 							"ダウンロード先に十分な領域がありません。", this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName);
 						// This return skips the counter increment at the end of the method, so
@@ -1047,7 +1059,7 @@ namespace TelriRa
 				// An invalid name only triggers the question. The download still goes ahead only
 				// if isOk stays true.
 				if (fileName.IndexOfAny(invalidFileNameChars) >= 0) {
-					this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "ファイル名不正";
+					this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "ファイル名不正"; }));
 					isOk = this.ShowApplytoAllQuestion("Windowsではファイル名として使用出来ない文字が使われています。\n" +
 							"どう致しますか？", this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName, this.LastInvalidCharsSelect);
 				}
@@ -1057,14 +1069,14 @@ namespace TelriRa
 					try {
 						var fiDist = new FileInfo(distfpn);
 						if (fiDist.Exists == true) {
-							this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "同名ファイル";
+							this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "同名ファイル"; }));
 							isOk = this.ShowApplytoAllQuestion("同名のファイルがダウンロード先に存在します。\n" +
 									"どう致しますか？", this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName, this.LastSameNameFileSelect);
 							if (isOk) {
 								try {
 									FileAttributes backatr = File.GetAttributes(distfpn);
 									if ((backatr & FileAttributes.ReadOnly) != 0) {
-										this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "読取属性";
+										this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "読取属性"; }));
 										isOk = this.ShowApplytoAllQuestion("ダウンロード先のファイルが「読み取り専用」です。\n" +
 												"どう致しますか？", this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName, this.LastReadonlyFileSelect);
 										if (isOk) {
@@ -1078,7 +1090,7 @@ namespace TelriRa
 											}
 										}
 										else {
-											this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "スキップ";
+											this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "スキップ"; }));
 										}
 									}
 								}
@@ -1087,12 +1099,12 @@ namespace TelriRa
 								}
 							}
 							else {
-								this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "スキップ";
+								this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "スキップ"; }));
 							}
 						}
 					}
 					catch (Exception ex) {
-						this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error";
+						this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error"; }));
 						this.ShowCanContinueError("下記のファイルの確認が出来ません。",
 							ex.Message, distpath, fileName);
 						isOk = false;
@@ -1100,7 +1112,7 @@ namespace TelriRa
 				}
 				// フォルダーと同名のファイルは別枠で存在チェックを行う
 				if ((!this.Storage.IsAbort) && isOk && (new DirectoryInfo(distfpn).Exists == true)) {
-					this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "同名フォルダ";
+					this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "同名フォルダ"; }));
 					this.ShowSkipCancelQuestion(this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName,
 							"下記ファイルと同名のフォルダーがダウンロード先に存在します。\n" +
 							"どう致しますか？");
@@ -1117,7 +1129,7 @@ namespace TelriRa
 					}))
 					) {
 					if (!(this.Storage.IsAbort)) {
-						this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error";
+						this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error"; }));
 						this.ShowCanContinueError("下記のファイルのダウンロード処理に失敗しました。",
 							this.Storage.LastErrorMessage, this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName);
 					}
@@ -1132,6 +1144,8 @@ namespace TelriRa
 			}
 			catch (Exception ex) {
 				Trace.WriteLine(ex.Message, "DownloadExec 不正な例外");
+				this.ShowCanContinueError("下記のファイルのダウンロード処理に失敗しました。",
+					ex.Message, this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName);
 			}
 			finally {
 				// 取得したS3オブジェクトのStreamはここで開放する。
@@ -1143,7 +1157,7 @@ namespace TelriRa
 			// Skipped after an abort, so the completed count stops rising once the run is
 			// cancelled.
 			if (!(this.Storage.IsAbort)) {
-				this.FileCounter++;
+				Interlocked.Increment(ref this.FileCounter);
 			}
 		}
 
@@ -1316,12 +1330,12 @@ namespace TelriRa
 				var srcfpn = this.Storage.PathCombine(srcpath, fileName);
 				if (this.Storage.GetFileInfo(srcfpn, srcfi.HistoryID) == null) {
 					// A file already gone is marked NoFile but is still counted below.
-					this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "NoFile";
+					this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "NoFile"; }));
 				}
 				else if (!this.Storage.IsAbort) {
 					var ret = this.Storage.DeleteFile(srcfpn, srcfi.HistoryID);
 					if ((!(this.Storage.IsAbort)) && (ret == false)) {
-						this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error";
+						this.Invoke(new Action(() => { this.dataGridViewDownload[(int)Columns.Progress, rowIndex].Value = "error"; }));
 						this.ShowCanContinueError("下記のファイルの削除に失敗しました。",
 							this.Storage.LastErrorMessage, this.Storage.PathCombine(this.Storage.DisplayRootPath, srcpath), fileName);
 					}
@@ -1337,7 +1351,7 @@ namespace TelriRa
 				Trace.WriteLine(ex.Message, "DeleteExec 不正な例外");
 			}
 			if (!(this.Storage.IsAbort)) {
-				this.FileCounter++;
+				Interlocked.Increment(ref this.FileCounter);
 			}
 		}
 

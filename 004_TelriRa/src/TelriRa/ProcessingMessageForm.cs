@@ -55,18 +55,19 @@ namespace TelriRa
         public static ResultCodes ShowDialog(Form parent, ButtonPanels panel, MessageBoxIcon icon, string message, string errormessage = null, string folder = null, string file = null, bool isHideApplytoAll = false, bool isHideOverwriteButton = false)
         {
             // ダイアログ
-            ProcessingMessageForm dialog = new ProcessingMessageForm(panel, icon, message, errormessage, folder, file, isHideApplytoAll, isHideOverwriteButton);
+            using (ProcessingMessageForm dialog = new ProcessingMessageForm(panel, icon, message, errormessage, folder, file, isHideApplytoAll, isHideOverwriteButton))
+            {
+                dialog.ShowDialog(parent);
 
-            dialog.ShowDialog(parent);
+                // Read after the modal loop ends so the next dialog opens where the user left this
+                // one. The value is static and shared by every instance.
+                ShowPositon = dialog.Location;
 
-            // Read after the modal loop ends so the next dialog opens where the user left this
-            // one. The value is static and shared by every instance.
-            ShowPositon = dialog.Location;
-
-            // ApplytoAll is a separate flag bit above the choice values, so callers must mask it
-            // off to read the button. Example: Skip with the check box ticked returns 4 | 32768 =
-            // 32772.
-            return dialog.Result | (dialog.IsApplytoAll ? ResultCodes.ApplytoAll : 0);
+                // ApplytoAll is a separate flag bit above the choice values, so callers must mask it
+                // off to read the button. Example: Skip with the check box ticked returns 4 | 32768 =
+                // 32772.
+                return dialog.Result | (dialog.IsApplytoAll ? ResultCodes.ApplytoAll : 0);
+            }
         }
 
         /// <summary>
