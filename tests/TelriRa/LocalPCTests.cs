@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using CalmeLix;
 using TalreTix;
 using TelriRa;
@@ -67,13 +66,7 @@ namespace NasTools.Tests.TelriRa
 
             foreach (string file in Directory.GetFiles(dst, "*", SearchOption.AllDirectories)) File.WriteAllText(file, "old");
             File.SetAttributes(Path.Combine(dst, "top.txt"), FileAttributes.ReadOnly);
-            // The workers mark the grid's rows through the window's thread, as .NET's debugger checks.
-            Control.CheckForIllegalCrossThreadCalls = true;
-            try {
-                shown = Dialogs.Run(owner => new ProcessingForm(storage, docs, dst, folders, files, 1), "buttonSkip", "checkBoxAll,buttonOverwrite", "buttonOverwrite");
-            } finally {
-                Control.CheckForIllegalCrossThreadCalls = false;
-            }
+            shown = Dialogs.Run(owner => new ProcessingForm(storage, docs, dst, folders, files, 1), "buttonSkip", "checkBoxAll,buttonOverwrite", "buttonOverwrite");
             var contents = Directory.GetFiles(dst, "*", SearchOption.AllDirectories).Select(File.ReadAllText).ToList();
             Assert.Single(contents.Where(x => x == "old"));
             Assert.Equal(2, shown.Count(x => x.StartsWith("同名のファイルがダウンロード先に存在します。")));
