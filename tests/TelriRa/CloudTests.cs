@@ -210,7 +210,7 @@ namespace NasTools.Tests.TelriRa
                     // With one worker asking about a.txt, the full queue holds the listing back in
                     // docs/sub; the connection is gone when it goes on to docs/sub/deeper.
                     List<string> shown = Dialogs.Run(owner => new ProcessingForm(storage, root, dst, new List<StorageFolderInfo> { new StorageFolderInfo(root, "docs") }, new List<StorageFileInfo>(), 1),
-                        n => relay.Drop(), "buttonSkip", "buttonOK");
+                        relay.Drop, "buttonSkip", "buttonOK");
                     Assert.StartsWith("同名のファイルがダウンロード先に存在します。", shown[0]);
                     Assert.StartsWith("通信の切断を検出しました。", shown[1]);
                 }

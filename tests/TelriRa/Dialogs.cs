@@ -18,8 +18,8 @@ namespace NasTools.Tests.TelriRa
             return Run(make, null, answers);
         }
 
-        /// <summary>As above, calling asked with each question's number just before it is answered.</summary>
-        public static List<string> Run(Func<Form, ProcessingForm> make, Action<int> asked, params string[] answers)
+        /// <summary>As above, calling asked just before each question is answered.</summary>
+        public static List<string> Run(Func<Form, ProcessingForm> make, Action asked, params string[] answers)
         {
             var shown = new List<string>();
             var handled = new HashSet<Form>();
@@ -38,7 +38,7 @@ namespace NasTools.Tests.TelriRa
                         {
                             handled.Add(form);
                             shown.Add(Text(form, "labelTitle"));
-                            if (asked != null) asked(next);
+                            if (asked != null) asked();
                             foreach (string name in answers[next++].Split(','))
                             {
                                 var control = form.Controls.Find(name, true).Single();
