@@ -35,25 +35,24 @@ namespace LNMNTSVS {
         // ネットーワークの状態取得
         private ushort GetNetStatus(int lanType) {
             //対象のネットワークアダプタを絞る
-            string queryStr = "SELECT * FROM Win32_NetworkAdapter WHERE MACAddress IS NOT Null";
             MacAddSet[] mas = new MacAddSet[2]{new MacAddSet(), new MacAddSet()}; //MACアドレス格納用
             MacAddSet sortedLANPort1 = new MacAddSet(); //Lan_Port_1
             MacAddSet sortedLANPort2 = new MacAddSet(); //Lan_Port_2
 
             // ローカルコンピュータのすべてのネットワークアダプタを取得
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(queryStr);
+            ManagementObjectSearcher mos = new ManagementObjectSearcher(LNMNTConst.QUERY_MACADDRESS);
             ManagementObjectCollection moc = mos.Get();
 
             int i = 0;
-            foreach (ManagementObject mo1 in moc)
+            foreach (ManagementObject mo in moc)
             {
                 // Only the first two adapters reported with a MAC address are used; with fewer
                 // than two, the unset entry has a null MAC and the comparison below throws.
                 if (i >= mas.Length) break;
-                mas[i].name = mo1["Name"].ToString();
-                mas[i].macaddress = mo1["MACAddress"].ToString();
+                mas[i].name = mo[LNMNTConst.QUERY_MAC_VAL_NAME].ToString();
+                mas[i].macaddress = mo[LNMNTConst.QUERY_MAC_VAL_MACADDRESS].ToString();
                 // An adapter that reports no status reads as 0 (未接続).
-                mas[i].linkstatus = Convert.ToUInt16(mo1["NetConnectionStatus"]);
+                mas[i].linkstatus = Convert.ToUInt16(mo[LNMNTConst.QUERY_MAC_VAL_NETSTATUS]);
                 i++;
             }
             moc.Dispose();
@@ -147,14 +146,14 @@ namespace LNMNTSVS {
                 kp = kp.OpenSubKey(LNMNTConst.REG_LUCTLSVS_PATH_N, false);	//N
             }
 
-            int ctrlbbitLan1 = 0x0000010;
+            int ctrlbitLan1 = 0x0000010;
             int ctrlbit = kp != null ? (int)kp.GetValue(LNMNTConst.REG_LUCTLSVS_CTRLBIT, 0) : 0;
 
             if (kp != null) kp.Close();
             if (km != null) km.Close();
 
             // Bit 0x10 enables the port 1 alert; the message is sent only while it is set.
-            if((ctrlbit & ctrlbbitLan1) > 0) {
+            if((ctrlbit & ctrlbitLan1) > 0) {
                 string SendMsg = "LANポート1の接続断\n1\n0\n";
                 SendPipe(SendMsg);
             }
@@ -170,21 +169,21 @@ namespace LNMNTSVS {
                 kp = kp.OpenSubKey(LNMNTConst.REG_LUCTLSVS_PATH_N, false);	//N
             }
 
-            int ctrlbbitLan2 = 0x0000020;
+            int ctrlbitLan2 = 0x0000020;
             int ctrlbit = kp != null ? (int)kp.GetValue(LNMNTConst.REG_LUCTLSVS_CTRLBIT, 0) : 0;
 
             if (kp != null) kp.Close();
             if (km != null) km.Close();
 
             // Bit 0x20 enables the port 2 alert.
-            if((ctrlbit & ctrlbbitLan2) > 0) {
+            if((ctrlbit & ctrlbitLan2) > 0) {
                 string SendMsg = "LANポート2の接続断\n1\n0\n";
                 SendPipe(SendMsg);
             }
         }
 
         //Mediaのコネクト
-        private void ConHandleEvent(object sender, System.Management.EventArrivedEventArgs e)
+        private void ConHandleEvent(object sender, EventArrivedEventArgs e)
         {
             // Events are matched to a port by adapter name, compared with the Name captured at
             // startup.
@@ -210,7 +209,7 @@ namespace LNMNTSVS {
         }
 
         //Mediaのディスコネクト
-        private void DisHandleEvent(object sender, System.Management.EventArrivedEventArgs e)
+        private void DisHandleEvent(object sender, EventArrivedEventArgs e)
         {
             string insName = e.NewEvent.Properties[LNMNTConst.QUERY_CONNECT_VAL_INSTANCE].Value.ToString();
             if(lan1.name == insName)
@@ -232,17 +231,11 @@ namespace LNMNTSVS {
         }
 
         public void Run() {
-            string scope = LNMNTConst.QUERY_SCOPE;
-            string Query1 = LNMNTConst.QUERY_CONNECT;
-            string Query2 = LNMNTConst.QUERY_DISCONNECT;
-
-            System.Management.ManagementEventWatcher connector = null;
-            System.Management.ManagementEventWatcher disconnector = null;
             // Watchers poll every second and deliver events one at a time.
-            System.Management.EventWatcherOptions ewo = new System.Management.EventWatcherOptions(null, TimeSpan.FromSeconds(1), 1);
+            EventWatcherOptions ewo = new EventWatcherOptions(null, TimeSpan.FromSeconds(1), 1);
 
-            connector = new System.Management.ManagementEventWatcher(scope, Query1, ewo);
-            disconnector = new System.Management.ManagementEventWatcher(scope, Query2, ewo);
+            ManagementEventWatcher connector = new ManagementEventWatcher(LNMNTConst.QUERY_SCOPE, LNMNTConst.QUERY_CONNECT, ewo);
+            ManagementEventWatcher disconnector = new ManagementEventWatcher(LNMNTConst.QUERY_SCOPE, LNMNTConst.QUERY_DISCONNECT, ewo);
 
             connector.EventArrived += new EventArrivedEventHandler(ConHandleEvent);
             disconnector.EventArrived += new EventArrivedEventHandler(DisHandleEvent);
@@ -254,20 +247,19 @@ namespace LNMNTSVS {
             disconnector.Start();
 
             //対象のネットワークアダプタを絞る
-            string queryStr = LNMNTConst.QUERY_MACADDRESS;
             MacAddSet[] mas = new MacAddSet[2]{new MacAddSet(), new MacAddSet()}; //MACアドレス格納用
 
             // ローカルコンピュータのすべてのネットワークアダプタを取得
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(queryStr);
+            ManagementObjectSearcher mos = new ManagementObjectSearcher(LNMNTConst.QUERY_MACADDRESS);
             ManagementObjectCollection moc = mos.Get();
 
             int i = 0;
-            foreach (ManagementObject mo1 in moc)
+            foreach (ManagementObject mo in moc)
             {
                 if (i >= mas.Length) break;
-                mas[i].name = mo1[LNMNTConst.QUERY_MAC_VAL_NAME].ToString();
-                mas[i].macaddress = mo1[LNMNTConst.QUERY_MAC_VAL_MACADDRESS].ToString();
-                mas[i].linkstatus = Convert.ToUInt16(mo1[LNMNTConst.QUERY_MAC_VAL_NETSTATUS]);
+                mas[i].name = mo[LNMNTConst.QUERY_MAC_VAL_NAME].ToString();
+                mas[i].macaddress = mo[LNMNTConst.QUERY_MAC_VAL_MACADDRESS].ToString();
+                mas[i].linkstatus = Convert.ToUInt16(mo[LNMNTConst.QUERY_MAC_VAL_NETSTATUS]);
                 i++;
             }
             moc.Dispose();

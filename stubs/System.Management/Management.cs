@@ -86,7 +86,7 @@ namespace System.Management
 
         public ManagementObjectCollection Get()
         {
-            return new ManagementObjectCollection(NetAdapters.Read().Select(a => new ManagementObject(new Dictionary<string, object> {
+            return new ManagementObjectCollection(NetAdapter.Read().Select(a => new ManagementObject(new Dictionary<string, object> {
                 { "Name", a.Name },
                 { "MACAddress", a.MacAddress },
                 { "NetConnectionStatus", a.Status },
@@ -95,7 +95,7 @@ namespace System.Management
     }
 
     /// <summary>One adapter of /sys/class/net with WMI's NetConnectionStatus.</summary>
-    internal class NetAdapters
+    internal class NetAdapter
     {
         const string Root = "/sys/class/net";
         public string Name;
@@ -108,9 +108,9 @@ namespace System.Management
         }
 
         /// <summary>Adapters that have a MAC address (loopback has none), in ifindex order.</summary>
-        public static List<NetAdapters> Read()
+        public static List<NetAdapter> Read()
         {
-            var list = new List<KeyValuePair<int, NetAdapters>>();
+            var list = new List<KeyValuePair<int, NetAdapter>>();
             foreach (string dir in Directory.GetDirectories(Root))
             {
                 string mac = ReadValue(dir, "address");
@@ -119,8 +119,8 @@ namespace System.Management
                 ushort status = 0;                      // disconnected: the link is set down
                 if ((flags & 1) != 0)
                     status = (ushort)(ReadValue(dir, "carrier") == "1" ? 2 : 7);   // connected, media disconnected
-                list.Add(new KeyValuePair<int, NetAdapters>(int.Parse(ReadValue(dir, "ifindex")),
-                    new NetAdapters { Name = Path.GetFileName(dir), MacAddress = mac.ToUpperInvariant(), Status = status }));
+                list.Add(new KeyValuePair<int, NetAdapter>(int.Parse(ReadValue(dir, "ifindex")),
+                    new NetAdapter { Name = Path.GetFileName(dir), MacAddress = mac.ToUpperInvariant(), Status = status }));
             }
             return list.OrderBy(p => p.Key).Select(p => p.Value).ToList();
         }
@@ -177,7 +177,7 @@ namespace System.Management
 
         public void Start()
         {
-            last = NetAdapters.Read().ToDictionary(a => a.Name, a => a.Connected);
+            last = NetAdapter.Read().ToDictionary(a => a.Name, a => a.Connected);
             timer = new Timer(Poll, null, interval, interval);
         }
 
@@ -195,7 +195,7 @@ namespace System.Management
             lock (gate)
             {
                 if (timer == null) return;
-                foreach (NetAdapters a in NetAdapters.Read())
+                foreach (NetAdapter a in NetAdapter.Read())
                 {
                     bool was;
                     if (last.TryGetValue(a.Name, out was) && was != a.Connected && a.Connected == connect && EventArrived != null)
