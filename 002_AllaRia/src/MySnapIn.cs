@@ -7,13 +7,13 @@ namespace AllaRia
   /// This GUID identifies the snap-in registration.
   /// </summary>
   [SnapInSettings("{9300BBEE-CECF-4e7e-909B-FC25DFD30BBE}",
-    DisplayName = "ロジテックツール",
+    DisplayName = AllaRiaConst.VELRITO_SNAPIN_APPNAME,
     Description = "NAS製品をご活用頂くための機能をまとめたツールです。")]
   public class MySnapIn : SnapIn
   {
     public MySnapIn()
     {
-      string snapinName = "ロジテックツール";
+      string snapinName = AllaRiaConst.VELRITO_SNAPIN_APPNAME;
       RegistryKey regKey = Registry.LocalMachine;
       // OpenSubKey returns null when the key is absent, so the built-in name stays; the path names
       // the 32-bit registry view directly.
@@ -22,7 +22,7 @@ namespace AllaRia
       {
         // The cast throws if the value exists but is not a string; a missing value falls back to
         // the default.
-        snapinName = (string)regKey.GetValue("VelritoToolName", "ロジテックツール");
+        snapinName = (string)regKey.GetValue("VelritoToolName", AllaRiaConst.VELRITO_SNAPIN_APPNAME);
         regKey.Close();
       }
       // Add a root node to the SnapIn.

@@ -20,14 +20,14 @@ namespace AllaRia
             this.lnkMailSet = new System.Windows.Forms.LinkLabel();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.label2 = new System.Windows.Forms.Label();
-            this.linSupport = new System.Windows.Forms.LinkLabel();
+            this.lnkSupport = new System.Windows.Forms.LinkLabel();
             this.lnkBackup = new System.Windows.Forms.LinkLabel();
             this.lnkUser = new System.Windows.Forms.LinkLabel();
             this.lnkNasExplorer = new System.Windows.Forms.LinkLabel();
             this.lnkNasCall = new System.Windows.Forms.LinkLabel();
             this.lnkRaidSet = new System.Windows.Forms.LinkLabel();
             this.lnkPowerSet = new System.Windows.Forms.LinkLabel();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblDescription = new System.Windows.Forms.Label();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.picMailSet = new System.Windows.Forms.PictureBox();
             this.picServer = new System.Windows.Forms.PictureBox();
@@ -100,19 +100,19 @@ namespace AllaRia
             this.label2.Size = new System.Drawing.Size(439, 470);
             this.label2.TabIndex = 2;
             // 
-            // linSupport
+            // lnkSupport
             // 
-            this.linSupport.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.linSupport.AutoSize = true;
-            this.flowLayoutPanel1.SetFlowBreak(this.linSupport, true);
-            this.linSupport.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.linSupport.Location = new System.Drawing.Point(33, 429);
-            this.linSupport.Name = "linSupport";
-            this.linSupport.Size = new System.Drawing.Size(86, 12);
-            this.linSupport.TabIndex = 14;
-            this.linSupport.TabStop = true;
-            this.linSupport.Text = "ロジテックサポート";
-            this.linSupport.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkSupport_LinkClicked);
+            this.lnkSupport.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.lnkSupport.AutoSize = true;
+            this.flowLayoutPanel1.SetFlowBreak(this.lnkSupport, true);
+            this.lnkSupport.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lnkSupport.Location = new System.Drawing.Point(33, 429);
+            this.lnkSupport.Name = "lnkSupport";
+            this.lnkSupport.Size = new System.Drawing.Size(86, 12);
+            this.lnkSupport.TabIndex = 14;
+            this.lnkSupport.TabStop = true;
+            this.lnkSupport.Text = "ロジテックサポート";
+            this.lnkSupport.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkSupport_LinkClicked);
             // 
             // lnkBackup
             // 
@@ -198,14 +198,14 @@ namespace AllaRia
             this.lnkPowerSet.Text = "電源設定";
             this.lnkPowerSet.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkPowerSet_LinkClicked);
             // 
-            // label1
+            // lblDescription
             // 
-            this.label1.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.label1.Location = new System.Drawing.Point(68, 47);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(400, 32);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "ロジテックツールでは、お知らせメール、電源設定など、NAS 製品を便利にご活用いただくための機能をご利用いただけます。";
+            this.lblDescription.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lblDescription.Location = new System.Drawing.Point(68, 47);
+            this.lblDescription.Name = "lblDescription";
+            this.lblDescription.Size = new System.Drawing.Size(400, 32);
+            this.lblDescription.TabIndex = 1;
+            this.lblDescription.Text = "ロジテックツールでは、お知らせメール、電源設定など、NAS 製品を便利にご活用いただくための機能をご利用いただけます。";
             // 
             // flowLayoutPanel1
             // 
@@ -239,7 +239,7 @@ namespace AllaRia
             this.flowLayoutPanel1.Controls.Add(this.picUser);
             this.flowLayoutPanel1.Controls.Add(this.lnkUser);
             this.flowLayoutPanel1.Controls.Add(this.picSupport);
-            this.flowLayoutPanel1.Controls.Add(this.linSupport);
+            this.flowLayoutPanel1.Controls.Add(this.lnkSupport);
             this.flowLayoutPanel1.Location = new System.Drawing.Point(26, 100);
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Size = new System.Drawing.Size(214, 450);
@@ -553,7 +553,7 @@ namespace AllaRia
             this.Controls.Add(this.lblAppDescription);
             this.Controls.Add(this.flowLayoutPanel1);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblDescription);
             this.MinimumSize = new System.Drawing.Size(350, 250);
             this.Name = "ProcControl";
             this.Size = new System.Drawing.Size(478, 563);
@@ -582,12 +582,12 @@ namespace AllaRia
         private System.Windows.Forms.LinkLabel lnkMailSet;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.PictureBox picMailSet;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblDescription;
         private System.Windows.Forms.LinkLabel lnkNasExplorer;
         private System.Windows.Forms.LinkLabel lnkNasCall;
         private System.Windows.Forms.LinkLabel lnkRaidSet;
         private System.Windows.Forms.LinkLabel lnkPowerSet;
-        private System.Windows.Forms.LinkLabel linSupport;
+        private System.Windows.Forms.LinkLabel lnkSupport;
         private System.Windows.Forms.LinkLabel lnkBackup;
         private System.Windows.Forms.LinkLabel lnkUser;
         private System.Windows.Forms.PictureBox picSupport;

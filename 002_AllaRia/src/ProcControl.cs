@@ -21,7 +21,7 @@ namespace AllaRia
         /// <summary>
         /// These defaults stay in effect when the registry key or one of its values is missing.
         /// </summary>
-        private string snapinName = "ロジテックツール";
+        private string snapinName = AllaRiaConst.VELRITO_SNAPIN_APPNAME;
         private bool showSupport = true;
         private string supportName = "ロジテックサポート";
         private string supportURL = "http://www.velrito.example/support/index.html";
@@ -51,8 +51,8 @@ namespace AllaRia
                 this.showMode = (int)rkey.GetValue(@"LtAddAppItemMenu", 0);
                 // The -1 default stands for an absent value. Only an explicit 0 hides the support
                 // entry.
-                int txtBoxValue = (int)rkey.GetValue(@"LtMenuSupportEnable", -1);
-                if (txtBoxValue == 0)
+                int supportEnable = (int)rkey.GetValue(@"LtMenuSupportEnable", -1);
+                if (supportEnable == 0)
                 {
                     this.showSupport = false;
                 }
@@ -62,8 +62,8 @@ namespace AllaRia
             }
             // These texts use the tool name read above, so the registry has to be read before this
             // point.
-            this.lblAppDescription.Text = this.snapinName + " Ver 4.72";
-            this.label1.Text = string.Format("{0}では、お知らせメール、電源設定など、NAS 製品を便利にご活用いただくための機能をご利用いただけます。", this.snapinName);
+            this.lblAppDescription.Text = this.snapinName + " Ver " + AllaRiaConst.VELRITO_SNAPIN_VERSTR;
+            this.lblDescription.Text = string.Format("{0}では、お知らせメール、電源設定など、NAS 製品を便利にご活用いただくための機能をご利用いただけます。", this.snapinName);
             // Each entry is shown only if its executable exists when the control is built. A tool
             // installed or removed later makes no difference until the control is created again.
             this.lnkMailSet.Visible = File.Exists(string.Format(@"{0}\VelritoNas\LMailSet.exe", this.NasToolBasePath));
@@ -105,11 +105,11 @@ namespace AllaRia
             }
             else if(this.showMode == 2)
             {
-                serverFlag = File.Exists(string.Format(@"C:\Program Files (x86)\ServersMan\CAS\serversman.exe"));
+                serverFlag = File.Exists(@"C:\Program Files (x86)\ServersMan\CAS\serversman.exe");
                 // Either the Start Menu shortcut or the folder under SysWOW64 is enough to count
                 // as installed.
-                if( File.Exists(string.Format(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\VVAULT\Administration.url")) ||
-                    Directory.Exists(string.Format(@"C:\Windows\SysWOW64\VelritoNas\VVAULT")))
+                if( File.Exists(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\VVAULT\Administration.url") ||
+                    Directory.Exists(@"C:\Windows\SysWOW64\VelritoNas\VVAULT"))
                 {
                     vaultFlag = true;
                 }
@@ -126,8 +126,8 @@ namespace AllaRia
             // Both the icon and the link follow the registry setting, and the link text takes the
             // support title read above.
             this.picSupport.Visible = this.showSupport;
-            this.linSupport.Visible = this.showSupport;
-            this.linSupport.Text = this.supportName;
+            this.lnkSupport.Visible = this.showSupport;
+            this.lnkSupport.Text = this.supportName;
         }
 
         public void Initialize(FormView view)
@@ -357,7 +357,7 @@ namespace AllaRia
             }
         }
         /// <summary>
-        /// Handles the LinkClicked event of the linSupport control.
+        /// Handles the LinkClicked event of the lnkSupport control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.Windows.Forms.LinkLabelLinkClickedEventArgs"/> instance containing the event data.</param>
@@ -367,7 +367,7 @@ namespace AllaRia
             {
                 // The address comes from the registry or the default above, and Process.Start
                 // hands it to the shell's default handler.
-                System.Diagnostics.Process.Start( this.supportURL);
+                System.Diagnostics.Process.Start(this.supportURL);
             }
             catch
             {
@@ -383,7 +383,7 @@ namespace AllaRia
         {
             try
             {
-                string path = string.Format(@"C:\Program Files (x86)\ServersMan\CAS\serversman.exe");
+                string path = @"C:\Program Files (x86)\ServersMan\CAS\serversman.exe";
                 // In mode 0 this link is shown without any detection, so this check at click time
                 // and its message cover a missing program.
                 if (System.IO.File.Exists(path))
@@ -410,7 +410,7 @@ namespace AllaRia
             try
             {
 
-                string path = string.Format(@"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\VVAULT\Administration.url");
+                string path = @"C:\ProgramData\Microsoft\Windows\Start Menu\Programs\VVAULT\Administration.url";
                 // In mode 0 this link is shown without any detection, so this check and its
                 // message cover a missing shortcut.
                 if (System.IO.File.Exists(path))
@@ -418,7 +418,7 @@ namespace AllaRia
                     // Encoding.Default reads the shortcut in the system ANSI code page.
                     StreamReader reader = new StreamReader(path, Encoding.Default);
                     string strUrl;
-                    string linkUrl = string.Format(@"");
+                    string linkUrl = "";
                     while (!reader.EndOfStream)
                     {
                         strUrl = reader.ReadLine();

@@ -27,7 +27,7 @@ namespace AllaRia
     }
     public static class AllaRiaConst
     {
-        public const string VELRITO_SNAPIN_APPNEME = "ロジテックツール";
+        public const string VELRITO_SNAPIN_APPNAME = "ロジテックツール";
         public const string VELRITO_SNAPIN_VERSTR = "4.72";
 
     }

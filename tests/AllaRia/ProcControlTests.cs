@@ -116,13 +116,13 @@ namespace NasTools.Tests.AllaRia
         {
             Settings("LtMenuSupportTitle", "サポート窓口");
             Control panel = Shown();
-            Assert.True(Visible(panel, "linSupport") && Visible(panel, "picSupport"));
-            Assert.Equal("サポート窓口", panel.Controls.Find("linSupport", true).Single().Text);
+            Assert.True(Visible(panel, "lnkSupport") && Visible(panel, "picSupport"));
+            Assert.Equal("サポート窓口", panel.Controls.Find("lnkSupport", true).Single().Text);
             window.Dispose();
 
             Settings("LtMenuSupportEnable", 0);
             panel = Shown();
-            Assert.False(Visible(panel, "linSupport") || Visible(panel, "picSupport"));
+            Assert.False(Visible(panel, "lnkSupport") || Visible(panel, "picSupport"));
         }
 
         [Fact]
