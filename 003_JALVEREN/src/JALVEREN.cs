@@ -31,7 +31,7 @@ namespace JALVEREN
         /// レジストリキー(レジストリ用)の取得
         /// </summary>
         /// <value>レジストリキー(レジストリ用)</value>
-        public static string RegKey_
+        public static string RegKeyRoot
         {
             get
             {
@@ -59,7 +59,7 @@ namespace JALVEREN
         {
             // Each backup setting has its own subkey named by its Guid in the default "D" format,
             // for example JALVEREN\0f8fad5b-d9cb-469f-a165-70867728950e.
-            return string.Format(@"{0}\{1}", RegKey_, id);
+            return string.Format(@"{0}\{1}", RegKeyRoot, id);
         }
 
         /// <summary>

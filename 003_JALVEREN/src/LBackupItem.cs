@@ -292,10 +292,9 @@ namespace JALVEREN
                     // through to 未実行.
                     if (lastTime.Year > 1000)
                     {
-                        if (stat.ReturnCd == 0)
+                        if (stat.ReturnCd == LBackupConst.BackupReturnType.OK)
                         {
-                            DateTime t = stat.LastTime;
-                            return t.ToString("yyyy/MM/dd HH:mm 完了");
+                            return stat.LastTime.ToString("yyyy/MM/dd HH:mm 完了");
                         }
                         return stat.LastTime.ToString("yyyy/MM/dd HH:mm 失敗");
                     }
@@ -344,11 +343,10 @@ namespace JALVEREN
             {
                 case LBackupConst.BackupType.OneTime:
                     {
-                        DateTime ot = OnetimeDate;
                         // A one-time job has a next run only while its moment is not in the past.
                         // After that, the default DateTime, year 1, stands for no next run.
-                        if (ot >= time)
-                        { return ot; }
+                        if (OnetimeDate >= time)
+                        { return OnetimeDate; }
                         return new DateTime();
                     }
                 case LBackupConst.BackupType.EveryDay:
@@ -363,29 +361,29 @@ namespace JALVEREN
                     }
                 case LBackupConst.BackupType.Weekly:
                     {
-                        DateTime searchTime2 = time;
+                        DateTime searchTime = time;
                         // Eight passes cover today through the same weekday next week, so a slot
                         // earlier today that has already passed is found again seven days later.
                         // With no weekday enabled, the default DateTime is returned.
                         for (int i = 0; i < 8; ++i)
                         {
-                            if (WeeklyEnable(searchTime2.DayOfWeek))
+                            if (WeeklyEnable(searchTime.DayOfWeek))
                             {
                                 // The candidate is rebuilt with that weekday's hour and minute. A
                                 // disabled day just carries the previous time forward, and that
                                 // time is never compared.
-                                searchTime2 = new DateTime(searchTime2.Year, searchTime2.Month, searchTime2.Day,
-                                    WeeklyTime(searchTime2.DayOfWeek).Hour, WeeklyTime(searchTime2.DayOfWeek).Minute, 0);
-                                if (searchTime2 >= time)
-                                { return searchTime2; }
+                                searchTime = new DateTime(searchTime.Year, searchTime.Month, searchTime.Day,
+                                    WeeklyTime(searchTime.DayOfWeek).Hour, WeeklyTime(searchTime.DayOfWeek).Minute, 0);
+                                if (searchTime >= time)
+                                { return searchTime; }
                             }
-                            searchTime2 = searchTime2.AddDays(1.0);
+                            searchTime = searchTime.AddDays(1.0);
                         }
                         return new DateTime();
                     }
                 case LBackupConst.BackupType.Monthly:
                     {
-                        DateTime searchTime3 = new DateTime(time.Year, time.Month, time.Day,
+                        DateTime searchTime = new DateTime(time.Year, time.Month, time.Day,
                             MonthlyTime.Hour, MonthlyTime.Minute, 0);
                         // Scans day by day for up to 367 days, which reaches every month at least
                         // once from any start. If the chosen day never occurs in the chosen month,
@@ -397,15 +395,15 @@ namespace JALVEREN
                             // The casts need Month values to equal month numbers 1 to 12 and Day
                             // values to equal day-of-month numbers. All and Last are handled
                             // apart.
-                            if (MonthlyMonth == LBackupConst.Month.All || (int)MonthlyMonth == searchTime3.Month)
+                            if (MonthlyMonth == LBackupConst.Month.All || (int)MonthlyMonth == searchTime.Month)
                             {
-                                if ((int)MonthlyDay == searchTime3.Day || (MonthlyDay == LBackupConst.Day.Last && IsLastDayOfMonth(searchTime3)))
+                                if ((int)MonthlyDay == searchTime.Day || (MonthlyDay == LBackupConst.Day.Last && IsLastDayOfMonth(searchTime)))
                                 {
-                                    if (searchTime3 >= time)
-                                    { return searchTime3; }
+                                    if (searchTime >= time)
+                                    { return searchTime; }
                                 }
                             }
-                            searchTime3 = searchTime3.AddDays(1.0);
+                            searchTime = searchTime.AddDays(1.0);
                         }
                         return new DateTime();
                     }
@@ -482,7 +480,7 @@ namespace JALVEREN
                     {
                         // A missing control value reads as 0 before the cast. Any registry error
                         // yields Non.
-                        return (LBackupConst.BackupContrlType)reg.GetValue("control", 0);
+                        return (LBackupConst.BackupContrlType)reg.GetValue(LBackupConst.RegControl, 0);
                     }
                 }
             }
@@ -506,7 +504,7 @@ namespace JALVEREN
                 // catch turns that into false. A missing control value alone still returns true.
                 using (RegistryKey reg = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKey(Id), true))
                 {
-                    reg.DeleteValue("control", false);
+                    reg.DeleteValue(LBackupConst.RegControl, false);
                     reg.Close();
                     return true;
                 }
@@ -532,9 +530,9 @@ namespace JALVEREN
         /// <param name="num"></param>
         public static void SaveItemNum(int num)
         {
-            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKey_))
+            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKeyRoot))
             {
-                reg.SetValue("num", num, RegistryValueKind.DWord);
+                reg.SetValue(LBackupConst.RegNum, num, RegistryValueKind.DWord);
                 reg.Close();
             }
         }
@@ -551,7 +549,7 @@ namespace JALVEREN
                 Id = Guid.NewGuid();
             }
 
-            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKey_))
+            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKeyRoot))
             {
                 // The root key maps the KeyIndex text to the Id, so two items with the same
                 // KeyIndex overwrite each other's entry.
@@ -566,11 +564,11 @@ namespace JALVEREN
                 bf.Serialize(ms, this);
                 using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKey(Id)))
                 {
-                    reg.SetValue("name", Name, RegistryValueKind.String);
+                    reg.SetValue(LBackupConst.RegName, Name, RegistryValueKind.String);
                     // The serialized bytes pass through ShiftFromByte before storage, and
                     // LoadSetting reverses them with ShiftToByte. The two must stay paired, or
                     // every saved item fails to load and LoadSettings deletes it.
-                    reg.SetValue("data", LBackupUtil.ShiftFromByte(ms.ToArray()), RegistryValueKind.Binary);
+                    reg.SetValue(LBackupConst.RegData, LBackupUtil.ShiftFromByte(ms.ToArray()), RegistryValueKind.Binary);
                     reg.Close();
                 }
                 ms.Close();
@@ -594,7 +592,7 @@ namespace JALVEREN
         /// </summary>
         public static void DeleteAllSettings()
         {
-            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKey_))
+            using (RegistryKey reg = Registry.LocalMachine.CreateSubKey(LBackupConst.RegKeyRoot))
             {
                 foreach (var key in reg.GetValueNames())
                 {
@@ -635,14 +633,13 @@ namespace JALVEREN
                     var bf = new BinaryFormatter();
                     // A missing data value, data that fails to deserialize, and data that is not
                     // an LBackupItem all give null.
-                    byte[] b = (byte[])reg.GetValue("data");
+                    byte[] b = (byte[])reg.GetValue(LBackupConst.RegData);
                     if (b != null)
                     {
                         try
                         {
                             var ms = new MemoryStream(LBackupUtil.ShiftToByte(b), false);
-                            var item = bf.Deserialize(ms) as LBackupItem;
-                            return item;
+                            return bf.Deserialize(ms) as LBackupItem;
                         }
                         catch { }
                     }
@@ -659,7 +656,7 @@ namespace JALVEREN
         {
             List<LBackupItem> li = new List<LBackupItem>();
             bool wasRemoved = false;
-            using (RegistryKey reg = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKey_, true))
+            using (RegistryKey reg = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKeyRoot, true))
             {
                 if (reg != null)
                 {

@@ -153,9 +153,9 @@ namespace JALVEREN
 
             // Only the first character of Dst is used as the drive letter, so Dst must start with
             // a drive letter and not a UNC path.
-            DriveInfo di1 = new DriveInfo(item_.Dst.Substring(0, 1));
+            DriveInfo dstDrive = new DriveInfo(item_.Dst.Substring(0, 1));
             // The sources must fit in the drive's free space.
-            if (di1.TotalFreeSpace < totalSize)
+            if (dstDrive.TotalFreeSpace < totalSize)
             {
                 return StartReturnType.NGSize;
             }
@@ -170,10 +170,9 @@ namespace JALVEREN
                 psInfo.Arguments = string.Format("start backup -backuptarget:\"{0}\" -include:\"{1}\" -vssFull -quiet", item_.Dst.TrimEnd('\\'), includes.ToString());
                 psInfo.CreateNoWindow = true;
                 psInfo.UseShellExecute = false;
-                psInfo.RedirectStandardOutput = false;
                 psInfo.ErrorDialog = false;
                 // Output must be redirected because the caller reads StandardOutput to tell a busy
-                // run apart from other failures; the earlier false is overwritten.
+                // run apart from other failures.
                 psInfo.RedirectStandardOutput = true;
                 // Long exclusion lists make one include entry per item, so the argument string can
                 // grow past this limit; the command is then refused with NGCommandOver instead of
@@ -299,7 +298,7 @@ namespace JALVEREN
         /// Handles /s: runs. The status is saved with this process id first so other processes can
         /// see a run is active before the argument checks finish.
         /// </summary>
-        public StartReturnType RunRealTiem()
+        public StartReturnType RunRealTime()
         {
             StartReturnType ret = StartReturnType.OK;
             LBackupStatus sts = new LBackupStatus()
@@ -360,31 +359,31 @@ namespace JALVEREN
         public LBackupConst.BackupReturnType Run()
         {
             int ret = -1;
-            int retWaitMessage = 0;
+            int retryWait = 0;
             // Wait is in milliseconds, 30 minutes being 1,800,000. With RetryType Non the wait
             // stays 0, and a busy result is not retried.
             switch (item_.RetryType)
             {
                 case LBackupConst.RetryType.m1:
-                    retWaitMessage = 60 * 1000;
+                    retryWait = 60 * 1000;
                     break;
                 case LBackupConst.RetryType.m5:
-                    retWaitMessage = 5 * 60 * 1000;
+                    retryWait = 5 * 60 * 1000;
                     break;
                 case LBackupConst.RetryType.m10:
-                    retWaitMessage = 10 * 60 * 1000;
+                    retryWait = 10 * 60 * 1000;
                     break;
                 case LBackupConst.RetryType.m15:
-                    retWaitMessage = 15 * 60 * 1000;
+                    retryWait = 15 * 60 * 1000;
                     break;
                 case LBackupConst.RetryType.m30:
-                    retWaitMessage = 30 * 60 * 1000;
+                    retryWait = 30 * 60 * 1000;
                     break;
                 case LBackupConst.RetryType.h1:
-                    retWaitMessage = 60 * 60 * 1000;
+                    retryWait = 60 * 60 * 1000;
                     break;
                 case LBackupConst.RetryType.h2:
-                    retWaitMessage = 120 * 60 * 1000;
+                    retryWait = 120 * 60 * 1000;
                     break;
                 default:
                     break;
@@ -485,7 +484,7 @@ namespace JALVEREN
                         // The wait is cut into 10 s steps so control codes are checked between
                         // them; 60,000 ms gives 6 checks. Waits under 10 s have no steps and no
                         // pause.
-                        for (int i = 0; i < retWaitMessage / 10000; i++)
+                        for (int i = 0; i < retryWait / 10000; i++)
                         {
                             Thread.Sleep(10000);
                             LBackupConst.BackupContrlType contrlCd = item_.LoadContrlCd();

@@ -12,7 +12,6 @@ namespace JALVEREN
         [STAThread]
         static int Main(string[] args)
         {
-            int ret = 0;
             foreach (string a in args)
             {
                 // Only the first argument that is a known switch is acted on; each branch returns,
@@ -47,7 +46,7 @@ namespace JALVEREN
                         {
                             LBackupLauncher launcher = new LBackupLauncher(item);
                             return (int)
-                                launcher.RunRealTiem();
+                                launcher.RunRealTime();
                         }
                     }
                     catch
@@ -71,11 +70,11 @@ namespace JALVEREN
                             LBackupItem item = LBackupItem.LoadSetting(a.Substring(16));
                             if (item != null)
                             {
-                                DateTime ret2 = item.GetNextTime(checkTime);
+                                DateTime nextTime = item.GetNextTime(checkTime);
                                 // A year not above 1000 is taken as "no next time" and gives 0.
-                                if (ret2.Year > 1000)
+                                if (nextTime.Year > 1000)
                                 {
-                                    if (ret2 == checkTime)
+                                    if (nextTime == checkTime)
                                     {
                                         return 1;
                                     }
@@ -96,7 +95,7 @@ namespace JALVEREN
             Mutex mtx = new Mutex(false, Application.ProductName);
             if (!mtx.WaitOne(0, false))
             {
-                LBackupUtil.ShowPrevProcess("バックアップツール");
+                LBackupUtil.ShowPrevProcess(LBackupConst.AppTitle);
                 mtx.Close();
                 return 0;
             }
@@ -109,7 +108,7 @@ namespace JALVEREN
             }
             catch
             {
-                MessageBox.Show("予期しないエラーが発生しました。", "バックアップツール",
+                MessageBox.Show("予期しないエラーが発生しました。", LBackupConst.AppTitle,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             mtx.ReleaseMutex();

@@ -70,18 +70,18 @@ namespace JALVEREN
 			}
 
 			// Reparse points are checked only when at least one folder is excluded.
-			bool flg = false;
+			bool hasIgnore = false;
 			foreach (DataGridViewRow row in dgrSrc.Rows)
 			{
 				var lfol = row.DataBoundItem as LFolderItem;
 				if (lfol.Ignore)
 				{
-					flg = true;
+					hasIgnore = true;
 					break;
 				}
 			}
 
-			if (flg)
+			if (hasIgnore)
 			{
 				foreach (DataGridViewRow row in dgrSrc.Rows)
 				{
@@ -354,9 +354,9 @@ namespace JALVEREN
 			{
 				try
 				{
-					foreach (var fol in dirInfo.GetFiles())
+					foreach (var file in dirInfo.GetFiles())
 					{
-						size += fol.Length;
+						size += file.Length;
 						if (threadStop_)
 						{
 							break;
@@ -425,9 +425,9 @@ namespace JALVEREN
 					{
 						lFolderItemBindingSource.Add(new LFolderItem() { Name = fol.Name, Path = fol.FullName, Ignore = CheckIgnore(fol.Name) });
 					}
-					foreach (var fol in dirInfo.GetFiles())
+					foreach (var file in dirInfo.GetFiles())
 					{
-						currentFilesSize_ += fol.Length;
+						currentFilesSize_ += file.Length;
 					}
 				}
 				catch
@@ -460,8 +460,7 @@ namespace JALVEREN
 				{
 					cb = () =>
 					{
-						// Column 2 is the SizeKb column, in the order path, name, size, ignore.
-						dgrSrc.InvalidateColumn(2);
+						dgrSrc.InvalidateColumn(sizeDataGridViewTextBoxColumn.Index);
 						UpdateSrcFolderSize();
 					};
 				}

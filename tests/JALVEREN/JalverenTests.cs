@@ -19,7 +19,7 @@ namespace NasTools.Tests.JALVEREN
 
         public void Dispose()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(LBackupConst.RegKey_, false);
+            Registry.LocalMachine.DeleteSubKeyTree(LBackupConst.RegKeyRoot, false);
         }
 
         static LBackupItem Save(int index, string name, Action<LBackupItem> set = null)
@@ -93,7 +93,7 @@ namespace NasTools.Tests.JALVEREN
             Assert.Equal(new[] { "a", "c" }, items.Select(i => i.Name));
             Assert.Equal(new[] { 0, 1 }, items.Select(i => i.KeyIndex));
             Assert.Null(Registry.LocalMachine.OpenSubKey(LBackupConst.RegKey(b.Id)));
-            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKey_))
+            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKeyRoot))
             {
                 Assert.Equal(2, root.GetValue(LBackupConst.RegNum));
                 Assert.Equal(c.Id.ToString(), root.GetValue("1"));
@@ -191,7 +191,7 @@ namespace NasTools.Tests.JALVEREN
             }
             Assert.Null(LBackupItem.LoadSetting(photos.Id));
             Assert.Equal(1, LBackupItem.LoadSetting(music.Id).KeyIndex);
-            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKey_))
+            using (RegistryKey root = Registry.LocalMachine.OpenSubKey(LBackupConst.RegKeyRoot))
                 Assert.Equal(2, root.GetValue(LBackupConst.RegNum));
         }
     }
