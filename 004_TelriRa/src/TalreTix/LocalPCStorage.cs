@@ -407,11 +407,11 @@ namespace TalreTix
             try
             {
                 DirectoryInfo di = new DirectoryInfo(fullpath);
-                int count1 = 0;  
-                int count2 = 0;  
+                int folderCount = 0;
+                int fileCount = 0;
                 // The counters are thrown away; the walk is needed only to clear ReadOnly so
                 // Delete can succeed.
-                RemoveReadonlyAttribute(di, ref count1, ref count2);
+                RemoveReadonlyAttribute(di, ref folderCount, ref fileCount);
                 if (!IsAbort)
                 {
                     // Non-recursive delete throws if the folder still holds anything, and the
@@ -693,13 +693,13 @@ namespace TalreTix
         }
 
         // 派生クラスで呼ばれる
-        protected virtual void Dispose(bool isDisposion)
+        protected virtual void Dispose(bool disposing)
         {
             // Logout is the only resource released; nothing to do when not logged in, so repeated
             // Dispose calls are harmless.
             if (IsLoging == false) return;  // 2重回避
 
-            if (isDisposion)
+            if (disposing)
             {
                 Logout();
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 
 namespace TelriRa
 {
@@ -12,9 +11,7 @@ namespace TelriRa
         /// </summary>
         public static int CreateNextAccountID()
         {
-            int nextAccountID = NextAccountID;
-            NextAccountID = nextAccountID + 1;
-            return nextAccountID;
+            return NextAccountID++;
         }
         public static int[] EnumAccountIDs()
         {
@@ -22,32 +19,32 @@ namespace TelriRa
             try
             {
                 Microsoft.Win32.RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
-                registryKey = currentUser.OpenSubKey("SOFTWARE\\SYTEMEX\\TelriRa\\");
+                registryKey = currentUser.OpenSubKey(Config.RegistryRoot);
                 if (registryKey != null)
                 {
                     string[] subKeyNames = registryKey.GetSubKeyNames();
-                    int[] array = new int[subKeyNames.Count()];
-                    for (int i = 0; i < subKeyNames.Count(); i++)
+                    int[] ids = new int[subKeyNames.Length];
+                    for (int i = 0; i < subKeyNames.Length; i++)
                     {
                         // A name like "acct:12" yields 12; a name without a colon, or starting
                         // with one, maps to 0.
-                        int num = subKeyNames[i].IndexOf(":");
-                        if (num > 0)
+                        int colon = subKeyNames[i].IndexOf(":");
+                        if (colon > 0)
                         {
                             // A non-numeric suffix throws here and the catch turns the whole
                             // result into an empty array.
-                            array[i] = int.Parse(subKeyNames[i].Substring(num + 1));
+                            ids[i] = int.Parse(subKeyNames[i].Substring(colon + 1));
                         }
                         else
                         {
-                            array[i] = 0;
+                            ids[i] = 0;
                         }
                     }
-                    return array;
+                    return ids;
                 }
                 // Creates the missing settings location so later writes find it; nothing is saved
                 // under it yet.
-                currentUser.CreateSubKey("SOFTWARE\\SYTEMEX\\TelriRa\\").Close();
+                currentUser.CreateSubKey(Config.RegistryRoot).Close();
                 return new int[0];
             }
             catch (Exception)

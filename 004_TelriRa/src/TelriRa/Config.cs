@@ -101,12 +101,12 @@ namespace TelriRa
 				// ファイルに何も記載が無い場合の対策
 				RootNamePrifix = "nsb-";
 			}
-			DownloadsNumber = GetSetting("Settings", "DownloadsNumber", 5, inifile);
+			DownloadsNumber = GetSetting("Settings", "DownloadsNumber", DefaultDownloadsNumber, inifile);
 			// Valid range is 1 to 10; anything outside it reverts to 5.
 			if (DownloadsNumber < 1 || 10 < DownloadsNumber)
 			{
 				// 設定不正値の修正
-				DownloadsNumber = 5;
+				DownloadsNumber = DefaultDownloadsNumber;
 			}
 			DownloadTimeout = GetSetting("Settings", "DownloadTimeout", 30, inifile);
 
@@ -193,7 +193,7 @@ namespace TelriRa
 				{
 					// Throws when the value is missing (unboxing null) or isn't a DWORD; the catch
 					// then keeps the earlier value.
-					value = (int)(Int32)regkey.GetValue(key);
+					value = (int)regkey.GetValue(key);
 				}
 			}
 			catch (Exception) { }

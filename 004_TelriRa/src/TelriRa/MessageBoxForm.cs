@@ -71,7 +71,7 @@ namespace TelriRa
         {
             // In this variant the info argument is the error log path, not detail text, so the
             // detail label stays empty and the link is shown only when a path is given.
-            return new MessageBoxForm(message, title == null ? parent.Text : title, "", buttons, icon, true, null, null, (!string.IsNullOrEmpty(info) ? true : false)) { AddFormWidth = addFormWidth, sFpnErrLog = info }.ShowDialog(parent);
+            return new MessageBoxForm(message, title == null ? parent.Text : title, "", buttons, icon, true, null, null, !string.IsNullOrEmpty(info)) { AddFormWidth = addFormWidth, sFpnErrLog = info }.ShowDialog(parent);
         }
 
         public MessageBoxForm(string message, string title, string info = "", MessageBoxFormButtons buttons = MessageBoxFormButtons.OK, MessageBoxIcon icon = MessageBoxIcon.Information, bool isShowControlBox = true, EventHandler buttonClickHandler = null, Action<Form> task = null, bool fErrLog = false)
@@ -122,7 +122,7 @@ namespace TelriRa
 
             // NoButton hides the whole button area. Each other value shows exactly one button
             // panel.
-            this.tableLayoutPanelBottom.Visible = buttons == MessageBoxFormButtons.NoButton ? false : true;
+            this.tableLayoutPanelBottom.Visible = buttons != MessageBoxFormButtons.NoButton;
 
             this.tableLayoutPanelButtonsOK.Visible = buttons == MessageBoxFormButtons.OK;
             this.tableLayoutPanelButtonsCancel.Visible = buttons == MessageBoxFormButtons.Cancel;
@@ -181,7 +181,7 @@ namespace TelriRa
 
         #endregion
 
-        private void TestForm_Load(object sender, EventArgs e)
+        private void MessageBoxForm_Load(object sender, EventArgs e)
         {
             // The font must be set before FormLayout, because the fit loop measures label widths
             // in this font.
@@ -358,26 +358,26 @@ namespace TelriRa
         private string GetDefLogEditorApp()
         {
             string sRegCommandPath = ".log";
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(sRegCommandPath);
-            if ((localMachine == null))
+            Microsoft.Win32.RegistryKey logKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(sRegCommandPath);
+            if (logKey == null)
                 return "";
 
-            string identify = (string)localMachine.GetValue(string.Empty);
-            localMachine.Close();
+            string identify = (string)logKey.GetValue(string.Empty);
+            logKey.Close();
             if (string.IsNullOrEmpty(identify))
                 return "";
 
             string regStr = identify + "\\shell\\open\\command";
-            Microsoft.Win32.RegistryKey registerKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(regStr);
-            if ((registerKey == null))
+            Microsoft.Win32.RegistryKey commandKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(regStr);
+            if (commandKey == null)
                 return "";
 
-            string command = (string)registerKey.GetValue(string.Empty);
-            registerKey.Close();
+            string command = (string)commandKey.GetValue(string.Empty);
+            commandKey.Close();
             return command;
         }
 
-        #endregion ErrLog
+        #endregion ErrLogAndStartup
 
         #region Designer Code
 
@@ -693,7 +693,7 @@ namespace TelriRa
             this.Name = "MessageBoxForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "MessageBoxForm";
-            this.Load += new System.EventHandler(this.TestForm_Load);
+            this.Load += new System.EventHandler(this.MessageBoxForm_Load);
             this.tableLayoutPanelRoot.ResumeLayout(false);
             this.tableLayoutPanelRoot.PerformLayout();
             this.tableLayoutPanelBottom.ResumeLayout(false);

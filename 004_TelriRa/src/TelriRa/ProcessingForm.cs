@@ -72,13 +72,13 @@ namespace TelriRa
 
 		private Thread ProcessingThread { get; set; }				/// 処理スレッド
 
-		private int CuurentHeight { get; set; }						/// アニメーション時に変化する高さを保持する
+		private int CurrentHeight { get; set; }						/// アニメーション時に変化する高さを保持する
 
 		private ICloudStorage Storage { get; set; }					/// ストレージアクセスオブジェクト
 
 		/// <summary>
 		/// Starts signalled, meaning running. Reset pauses every thread waiting on it. It is also
-		/// the lock object in ConfirmMessageDisaplay.
+		/// the lock object in ConfirmMessageDisplay.
 		/// </summary>
 		ManualResetEvent ProcessingPauseEvent { get; set; } = new ManualResetEvent(true);		/// ダウンロード停止要求のイベント
 
@@ -138,14 +138,14 @@ namespace TelriRa
 		/// </summary>
 		/// <param name="srcFolder"></param>
 		/// <param name="distpath"></param>
-		/// <param name="strage"></param>
+		/// <param name="storage"></param>
 		/// <param name="folderlist"></param>
 		/// <param name="filelist"></param>
-		public ProcessingForm(ICloudStorage strage, StorageFolderInfo srcFolder, string distpath,
+		public ProcessingForm(ICloudStorage storage, StorageFolderInfo srcFolder, string distpath,
 			List<StorageFolderInfo> folderlist, List<StorageFileInfo> filelist, int downloads)
 		{
 			this.ProcessingType = ProcessingTypes.Download;
-			this.Storage = strage;
+			this.Storage = storage;
 			this.DownloadSourceFolder = srcFolder;
 			this.DownloadDistPath = distpath;
 			this.FolderList = folderlist;
@@ -158,15 +158,15 @@ namespace TelriRa
 		/// <summary>
 		/// 削除処理用のコンストラクタ
 		/// </summary>
-		/// <param name="strage"></param>
+		/// <param name="storage"></param>
 		/// <param name="targetFolder"></param>
 		/// <param name="folderlist"></param>
 		/// <param name="filelist"></param>
-		public ProcessingForm(ICloudStorage strage, StorageFolderInfo targetFolder, 
+		public ProcessingForm(ICloudStorage storage, StorageFolderInfo targetFolder, 
 			List<StorageFolderInfo> folderlist, List<StorageFileInfo> filelist, int deletes)
 		{
 			this.ProcessingType = ProcessingTypes.Delete;
-			this.Storage = strage;
+			this.Storage = storage;
 			this.DeleteTargetFolder = targetFolder;
 			this.FolderList = folderlist;
 			this.FileList = filelist;
@@ -250,9 +250,9 @@ namespace TelriRa
 				this.dataGridViewDownload.Columns[(int)Columns.Progress].Visible = false;
 			}
 			this.dataGridViewDownload.Columns[(int)Columns.Progress].Resizable = DataGridViewTriState.False;
-			for (int num = 0; num < this.dataGridViewDownload.Columns.Count; num++) {
-				this.dataGridViewDownload.Columns[num].SortMode = DataGridViewColumnSortMode.NotSortable;
-				this.dataGridViewDownload.Columns[num].HeaderCell.Style.WrapMode = DataGridViewTriState.False;
+			for (int i = 0; i < this.dataGridViewDownload.Columns.Count; i++) {
+				this.dataGridViewDownload.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+				this.dataGridViewDownload.Columns[i].HeaderCell.Style.WrapMode = DataGridViewTriState.False;
 			}
 
 			// Grid height is the header plus one row per worker plus two borders. For example, 4
@@ -529,7 +529,7 @@ namespace TelriRa
 					// The bound counts every slot in ProcessTask, null or not, so it equals the
 					// worker count. With 4 workers at most 8 files wait here. The producer then
 					// blocks until a worker takes one or an abort is signalled.
-					if (this.ProcessFileQueue.Count < (from x in this.ProcessTask select x).Count() * 2) {
+					if (this.ProcessFileQueue.Count < this.ProcessTask.Length * 2) {
 						this.ProcessFileQueue.Add(new ProcessFileInfo() { SrcPath = srcpath, DistPath = distpath, SrcFileInfo = srcFileInfo });
 						this.QueuePutEvent.Set();
 						break;
@@ -964,12 +964,12 @@ namespace TelriRa
 			var folderlist = new List<StorageFolderInfo>();
 			// Files in each batch are queued as it arrives. Subfolders are gathered and recursed
 			// only after listing ends. Returning false stops the listing on abort.
-			this.Storage.GetFolderAndFileList(srcFolderInfo, 1000, (folderlist2, filelist) => {
+			this.Storage.GetFolderAndFileList(srcFolderInfo, 1000, (subfolders, filelist) => {
 				// ファイルのダウンロード
 				this.DownloadFile(sourcePath, distPath, filelist);
 
 				// フォルダリストの結合
-				folderlist.AddRange(folderlist2);
+				folderlist.AddRange(subfolders);
 
 				// 結果で返却（この後に配下のフォルダ取得）
 				return (this.Storage.IsAbort == false);
@@ -1175,8 +1175,8 @@ namespace TelriRa
 			}
 			if (this.InitProcess(this.DeleteTargetFolder)) {
 				int min, io;
-				ThreadPool.GetMinThreads(out io, out min);
-				ThreadPool.SetMinThreads(ProgressNumbers, min);
+				ThreadPool.GetMinThreads(out min, out io);
+				ThreadPool.SetMinThreads(ProgressNumbers, io);
 				this.ProcessTask = new Task[this.ProgressNumbers];
 				this.ProcessManageThread = new Thread(ProcessManageThreadFunc);
 				this.ProcessManageThread.IsBackground = true;
@@ -1270,13 +1270,13 @@ namespace TelriRa
 			}
 
 			var folderlist = new List<StorageFolderInfo>();
-			this.Storage.GetFolderAndFileList(targetFolderInfo, 1000, (folderlist2, filelist) => {
+			this.Storage.GetFolderAndFileList(targetFolderInfo, 1000, (subfolders, filelist) => {
 				Trace.WriteLine("ファイルの削除 : " + filelist.Count.ToString());
 				// ファイルの削除
 				this.DeleteFile(targetPath, filelist);
 
 				// フォルダリストの結合
-				folderlist.AddRange(folderlist2);
+				folderlist.AddRange(subfolders);
 
 				// 結果で返却（この後に配下のフォルダ取得）
 				return (this.Storage.IsAbort == false);
@@ -1464,8 +1464,7 @@ namespace TelriRa
 		{
 			this.Invoke(new Action(() => {
 				// 終了個数表示
-				var message = "";
-				message = string.Format("{0}しています。（{1} / {2} 完了)", ProcessingType.DisplayName(), FileCounter, TotalFileCount);
+				var message = string.Format("{0}しています。（{1} / {2} 完了)", ProcessingType.DisplayName(), FileCounter, TotalFileCount);
 				// Stepping to one past the target and back makes the bar redraw at the new value
 				// at once instead of animating toward it. Both values are clamped to
 				// TotalFileCount.
@@ -1502,7 +1501,7 @@ namespace TelriRa
 		/// <summary>
 		/// 確認ダイヤログ表示前処理
 		/// </summary>
-		private bool ConfirmMessageDisaplay()
+		private bool ConfirmMessageDisplay()
 		{
 			if (this.IsAbortedError) {
 				return false;
@@ -1527,7 +1526,7 @@ namespace TelriRa
 		/// <param name="errormessage"></param>
 		private void ShowCanContinueError(string title, string errormessage, string folder, string file)
 		{
-			if (this.ConfirmMessageDisaplay() == false) {
+			if (this.ConfirmMessageDisplay() == false) {
 				return;
 			}
 			this.Invoke(new Action(() => {
@@ -1555,11 +1554,11 @@ namespace TelriRa
 		/// <param name="errormessage"></param>
 		private void ShowAbortedError(string title, string errormessage, string folder, string file)
 		{
-			if (this.ConfirmMessageDisaplay() == false) {
+			if (this.ConfirmMessageDisplay() == false) {
 				return;
 			}
 			this.Invoke(new Action(() => {
-				// Set before the dialog so that other workers' ConfirmMessageDisaplay calls return
+				// Set before the dialog so that other workers' ConfirmMessageDisplay calls return
 				// false and the completed-count refresh after each task is skipped while the form
 				// closes.
 				this.IsAbortedError = true;
@@ -1588,11 +1587,11 @@ namespace TelriRa
 		/// <returns></returns>
 		private bool ShowApplytoAllQuestion(string message, string folder, string file, ApplytoAllSelect select)
 		{
-			if (this.ConfirmMessageDisaplay() == false) {
+			if (this.ConfirmMessageDisplay() == false) {
 				return false;
 			}
 			if (select.IsApplytoAll == true) {
-				// No dialog is shown, so the pause taken in ConfirmMessageDisaplay is released at
+				// No dialog is shown, so the pause taken in ConfirmMessageDisplay is released at
 				// once. Only a remembered Overwrite returns true; Skip and Stop both return false.
 				this.ProcessingPauseEvent.Set();
 				return (select.SelectOverwrite == ProcessingForm.Overwrites.Overwrite);
@@ -1631,7 +1630,7 @@ namespace TelriRa
 		/// <param name="errmessage"></param>
 		private void ShowSkipCancelQuestion(string folder, string file, string message, string errmessage = "")
 		{
-			if (this.ConfirmMessageDisaplay() == false) {
+			if (this.ConfirmMessageDisplay() == false) {
 				return;
 			}
 
